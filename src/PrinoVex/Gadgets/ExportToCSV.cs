@@ -5,7 +5,7 @@ using System.Runtime.CompilerServices;
 
 namespace PrinoVex.Gadgets
 {
-    internal class ExportToCSV
+    internal class CSVReport
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal void CreateCSVfile(DataTable dtable, string strFilePath, bool append)

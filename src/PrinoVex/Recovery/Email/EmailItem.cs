@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using System.Data;
-using DataObjects;
 using System.Text;
 
 namespace PrinoVex.Recovery.Email

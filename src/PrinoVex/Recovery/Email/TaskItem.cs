@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Windows.Forms;
 using System.Text;
-using PrinoVex.BaseCode;
 using PrinoVex.Recovery;
 using PrinoVex.Recovery.Email;
 
