@@ -568,7 +568,7 @@ namespace PrinoVex.Recovery.Email
                 m_allSubFolders = new ArrayList();
 
                 //Select all the rows having the Folder parent as the current folder.
-                AllRows = p_FolderTbl.Select("ParentFolderID = " + m_FolderID.ToString());
+                AllRows = p_FolderTbl.Select("ParentFolderID = '" + m_FolderID.ToString() + "'");
                 if (AllRows == null || AllRows.Length <= 0)
                 {
                     // An empty selection leaves m_allSubFolders as an empty list rather than null.
@@ -722,7 +722,7 @@ namespace PrinoVex.Recovery.Email
                         // When deleted items are excluded, an id is kept only if the static email
                         // table has a row for it whose FolderID matches this folder. Ids with no
                         // row at all are dropped.
-                        tempMessageStoreTable = PSTReaderManager.m_dTblEmail.Select("EmailID = " + lEmailID.ToString());
+                        tempMessageStoreTable = PSTReaderManager.m_dTblEmail.Select("EmailID = '" + lEmailID.ToString() + "'");
 
                         if (tempMessageStoreTable == null || tempMessageStoreTable.Length == 0)
                         {

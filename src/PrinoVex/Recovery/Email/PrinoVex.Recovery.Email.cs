@@ -178,6 +178,59 @@ namespace PrinoVex.Recovery.Email
             return true;
         }
 
+        /// <summary>
+        /// Decompresses compressed RTF ([MS-OXRTFCP]) into the RTF text. Content marked as not
+        /// compressed ("MELA") is copied as it is.
+        /// </summary>
+        protected void lzfuDecoder(byte[] p_compressed, out string p_strRtf)
+        {
+            const string strInitialDictionary = "{\\rtf1\\ansi\\mac\\deff0\\deftab720{\\fonttbl;}{\\f0\\fnil \\froman \\fswiss \\fmodern \\fscript \\fdecor MS Sans SerifSymbolArialTimes New RomanCourier{\\colortbl\\red0\\green0\\blue0\r\n\\par \\pard\\plain\\f0\\fs20\\b\\i\\u\\tab\\tx";
+            System.Text.Encoding objEncoding = System.Text.Encoding.GetEncoding(1252);
+            int iEnd = System.Math.Min(p_compressed.Length, System.BitConverter.ToInt32(p_compressed, 0) + 4);
+            if (System.BitConverter.ToUInt32(p_compressed, 8) == 0x414C454D)
+            {
+                p_strRtf = objEncoding.GetString(p_compressed, 16, System.BitConverter.ToInt32(p_compressed, 4));
+                return;
+            }
+
+            byte[] dictionary = new byte[4096];
+            int iWrite = objEncoding.GetBytes(strInitialDictionary, 0, strInitialDictionary.Length, dictionary, 0);
+            System.IO.MemoryStream objOutput = new System.IO.MemoryStream();
+            int iRead = 16;
+            bool bDone = false;
+            while (!bDone && iRead < iEnd)
+            {
+                // Each control byte tells, from its lowest bit up, whether the next 8 tokens are
+                // literal bytes (0) or 2-byte dictionary references (1): 12 bits of offset, then
+                // 4 bits of length less 2. A reference to the write position ends the data.
+                int iControl = p_compressed[iRead++];
+                for (int iBit = 0; iBit < 8 && !bDone && iRead < iEnd; iBit++)
+                {
+                    int iOffset = iWrite, iLength = 1;
+                    if ((iControl & (1 << iBit)) == 0)
+                    {
+                        dictionary[iWrite] = p_compressed[iRead++];
+                    }
+                    else
+                    {
+                        int iReference = p_compressed[iRead] << 8 | p_compressed[iRead + 1];
+                        iRead += 2;
+                        iOffset = iReference >> 4;
+                        iLength = (iReference & 0xF) + 2;
+                        bDone = iOffset == iWrite;
+                    }
+                    for (int i = 0; i < iLength && !bDone; i++)
+                    {
+                        byte b = dictionary[(iOffset + i) % 4096];
+                        objOutput.WriteByte(b);
+                        dictionary[iWrite] = b;
+                        iWrite = (iWrite + 1) % 4096;
+                    }
+                }
+            }
+            p_strRtf = objEncoding.GetString(objOutput.ToArray());
+        }
+
         #endregion
     }
 
