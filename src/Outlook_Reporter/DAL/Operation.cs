@@ -30,9 +30,14 @@ namespace Outlook_Reporter.DAL
         public Operation()
         {
 
-            // All queries go through this one store, opened as MS Access with the shared
-            // connection string. This is why YearWise can use Access #date# literals.
-            f_objDAL = new PrinoVex.Archiving.Engine.DataAccessLayer(DataAccess.m_ConnectionString, PrinoVex.Archiving.Engine.DataAccessLayer.StoreType.MSAccess);
+            // All queries go through this one store, a SQLite file opened with the shared
+            // connection string. A new file gets the schema first.
+            f_objDAL = new PrinoVex.Archiving.Engine.DataAccessLayer(DataAccess.m_ConnectionString, PrinoVex.Archiving.Engine.DataAccessLayer.StoreType.SQLite);
+            if (!f_objDAL.TableExist(TableName.StrMaster))
+            {
+                foreach (string strStatement in DataAccess.Schema)
+                    f_objDAL.ExecuteQuery(new StringBuilder(strStatement));
+            }
             objDalRecordsAttachments = new ArrayList();
 
         }

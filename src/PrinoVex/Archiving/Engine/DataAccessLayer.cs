@@ -187,8 +187,6 @@ namespace PrinoVex.Archiving.Engine
         /// <param name="p_objRecords">DataTable instance to perform insert query</param>
         public bool CreateRecordBatch(string tableName, DataTable p_objRecords, string p_ConnectionString)
         {
-            StringBuilder strSelect = new StringBuilder();
-            string strSelectNew = "Select * from " + p_objRecords.TableName;
             string strInsert = "Insert into " + tableName + "(";
 
             string strpara = "Values(";
@@ -211,25 +209,31 @@ namespace PrinoVex.Archiving.Engine
             strpara += ")";
 
             strInsert += strpara;
-            
-            OleDbConnection Connection = new OleDbConnection(p_ConnectionString);
 
-            OleDbDataAdapter Adapter = new OleDbDataAdapter(strSelectNew, Connection);
-
-            Adapter.InsertCommand = new OleDbCommand(strInsert);
+            // The rows go through this layer's own connection and command for its store type, one
+            // parameterised insert per row, in one transaction.
+            IDbConnection Connection = getConnection();
+            IDbCommand Command = getCommand(strInsert, Connection);
 
             for (int j = 0; j < p_objRecords.Columns.Count; j++)
             {
-                DataColumn column = p_objRecords.Columns[j];
-                OleDbType DataType = GetOleDataType(column.DataType.ToString());
-
-                Adapter.InsertCommand.Parameters.Add("@" + (j + 1).ToString(), DataType, 250, column.ColumnName);
+                IDbDataParameter Parameter = Command.CreateParameter();
+                Parameter.ParameterName = "@" + (j + 1).ToString();
+                Command.Parameters.Add(Parameter);
             }
 
-            Adapter.InsertCommand.Connection = Connection;
-            Adapter.InsertCommand.Connection.Open();
-            Adapter.Update(p_objRecords);
-            Adapter.InsertCommand.Connection.Close();
+            Connection.Open();
+            Command.Transaction = Connection.BeginTransaction();
+            foreach (DataRow row in p_objRecords.Rows)
+            {
+                for (int j = 0; j < p_objRecords.Columns.Count; j++)
+                {
+                    ((IDbDataParameter)Command.Parameters[j]).Value = row[j];
+                }
+                Command.ExecuteNonQuery();
+            }
+            Command.Transaction.Commit();
+            Connection.Close();
 
             return true;
         }
@@ -831,7 +835,7 @@ namespace PrinoVex.Archiving.Engine
                 {
                     string Lastidquery = "SELECT last_insert_rowid()";
                     command.CommandText = Lastidquery;
-                    id = (int)command.ExecuteScalar();
+                    id = Convert.ToInt32(command.ExecuteScalar());
                     return true;
                 }
                 return false;
