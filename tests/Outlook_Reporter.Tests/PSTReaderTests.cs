@@ -1,0 +1,96 @@
+using System;
+using System.IO;
+using PrinoVex.Recovery.Email;
+using Xunit;
+
+namespace Outlook_Reporter.Tests
+{
+    public class PSTReaderTests
+    {
+        private static Folder SubFolder(Folder p_objParent, string p_strName)
+        {
+            Folder objFolder;
+            for (int i = 0; p_objParent.GetFolder(i, out objFolder); i++)
+            {
+                if (objFolder.Name == p_strName)
+                    return objFolder;
+            }
+            return null;
+        }
+
+        [Theory]
+        [InlineData("sample1.pst", "Sample1", true, 106589)]
+        [InlineData("sample2.pst", "Sample2", false, 103861)]
+        public void SampleMailIsReadWithItsAttachment(string p_strFile, string p_strFolder, bool p_bUnicode, int p_iSize)
+        {
+            Folder objRoot = PSTReaderManager.OpenPST(TestFiles.Pst(p_strFile));
+            Assert.Equal(p_bUnicode, PSTReaderManager.m_bUnicode);
+
+            Folder objTop;
+            Assert.True(objRoot.GetFirstSubFolder(out objTop));
+            Folder objFolder = SubFolder(objTop, p_strFolder);
+            Assert.NotNull(SubFolder(objTop, "Deleted Items"));
+            Assert.Equal(1, objFolder.TotalRecoverableEmails);
+            Assert.Equal("\\" + objTop.Name + "\\" + p_strFolder, objFolder.AbsolutePath);
+
+            object objItem = null;
+            int iType = -1;
+            Assert.True(objFolder.GetFirstItem(out objItem, ref iType));
+            EmailItem objMail = Assert.IsType<EmailItem>(objItem);
+            Assert.Equal(p_iSize, objMail.Size);
+            Assert.Equal("Here is a sample message", objMail.Subject);
+            Assert.Equal("/O=MICROSOFT/OU=NORTHAMERICA/CN=RECIPIENTS/CN=TERRYMAH1", objMail.SenderEmailAddress);
+            Assert.Equal("Terry Mahaffey", objMail.To);
+            Assert.Equal(new DateTime(2010, 3, 15, 17, 12, 5), objMail.SentOn);
+            Assert.Single(objMail.Recipients);
+
+            Attachment objAttachment = (Attachment)Assert.Single(objMail.Attachments);
+            Assert.Equal("leah_thumper.jpg", objAttachment.FileName);
+            Assert.Equal(93142, objAttachment.AsArray.Length);
+        }
+
+        [Fact]
+        public void ContactsDistributionListAndAppointmentAreRead()
+        {
+            Folder objRoot = PSTReaderManager.OpenPST(TestFiles.Pst("dist-list.pst"));
+            Folder objTop;
+            objRoot.GetFirstSubFolder(out objTop);
+
+            Folder objContacts = SubFolder(objTop, "Contacts");
+            Assert.Equal(2, objContacts.TotalRecoverableEmails);
+            object objFirst, objSecond;
+            int iType = 0;
+            Assert.True(objContacts.GetItem(0, out objFirst, ref iType));
+            Assert.True(objContacts.GetItem(1, out objSecond, ref iType));
+            ContactItem objContact = objFirst is DistListItem ? (ContactItem)objSecond : (ContactItem)objFirst;
+            DistListItem objList = objFirst as DistListItem ?? Assert.IsType<DistListItem>(objSecond);
+            Assert.IsType<ContactItem>(objContact);
+            Assert.Equal(953, objContact.Size);
+            Assert.Equal(new DateTime(2014, 5, 25, 13, 58, 28), objContact.SentOn);
+            Assert.Equal(1164, objList.Size);
+            Assert.Equal(new DateTime(2014, 5, 25, 13, 58, 59), objList.SentOn);
+
+            Folder objCalendar = SubFolder(objTop, "Calendar");
+            object objItem;
+            Assert.True(objCalendar.GetFirstItem(out objItem, ref iType));
+            Assert.Equal((int)iMailItemType.olAppointment, iType);
+            AppointmentItem objAppointment = Assert.IsType<AppointmentItem>(objItem);
+            Assert.Equal(22533, objAppointment.Size);
+            Assert.Equal(new DateTime(2016, 8, 2, 0, 27, 12), objAppointment.SentOn);
+            Assert.Equal("Test appointment", objAppointment.Subject);
+            Assert.StartsWith("{\\rtf1", objAppointment.RTFBody);
+            Assert.Equal(2, objAppointment.Attachments.Count);
+            foreach (Attachment objAttachment in objAppointment.Attachments)
+                Assert.Null(objAttachment.AsArray);
+        }
+
+        [Fact]
+        public void TextFileFailsToOpen()
+        {
+            string strFile = Path.GetTempFileName();
+            File.WriteAllText(strFile, "This is not an Outlook archive.");
+            Assert.Throws<InvalidDataException>(() => PSTReaderManager.OpenPST(strFile));
+            Assert.Throws<FileNotFoundException>(() => PSTReaderManager.OpenPST(strFile + ".missing"));
+        }
+    }
+}
