@@ -92,5 +92,42 @@ namespace Outlook_Reporter.Tests
             Assert.Throws<InvalidDataException>(() => PSTReaderManager.OpenPST(strFile));
             Assert.Throws<FileNotFoundException>(() => PSTReaderManager.OpenPST(strFile + ".missing"));
         }
+
+        [Fact]
+        public void SubFoldersAndMessagesAreFoundAmongIdsOfEveryLength()
+        {
+            System.Data.DataTable objTable = new System.Data.DataTable();
+            objTable.Columns.Add("FolderID");
+            objTable.Columns.Add("ParentFolderID");
+            string[,] ids = { { "290", "290" }, { "32802", "290" }, { "8354", "32802" }, { "1000066", "32802" }, { "32834", "8354" }, { "99", "290" } };
+            Folder[] folders = new Folder[ids.GetLength(0)];
+            for (int i = 0; i < folders.Length; i++)
+                folders[i] = new Folder(objTable.Rows.Add(ids[i, 0], ids[i, 1]), (PSTReader32Bit)null);
+            foreach (Folder objFolder in folders)
+            {
+                objFolder.GetSubFoldersList(ref objTable);
+                objFolder.GetObjectLinks(ref folders);
+            }
+
+            Assert.Equal(2, folders[0].TotalRecoverableSubfolders);
+            Assert.Equal(2, folders[1].TotalRecoverableSubfolders);
+            Folder objChild;
+            Assert.True(folders[2].GetFirstSubFolder(out objChild));
+            Assert.Same(folders[4], objChild);
+
+            PSTReaderManager.m_dTblEmail = new System.Data.DataTable();
+            foreach (string strColumn in new[] { "EmailID", "NID", "FolderID", "PR_PARENT_NID" })
+                PSTReaderManager.m_dTblEmail.Columns.Add(strColumn);
+            LeafNodeDictionary<long, BTreeDescLeafNode> nodes = new LeafNodeDictionary<long, BTreeDescLeafNode>();
+            System.Collections.ArrayList messages = new System.Collections.ArrayList();
+            foreach (long lId in new long[] { 36, 2097156, 1048612, 100, 32772 })
+            {
+                PSTReaderManager.m_dTblEmail.Rows.Add(lId.ToString(), lId.ToString(), "32802", "32802");
+                nodes[lId] = new BTreeDescLeafNode { Id = lId, ParentID = 32802 };
+                messages.Add(lId);
+            }
+            Assert.True(folders[1].GetEmailList(ref nodes, messages));
+            Assert.Equal(5, folders[1].TotalRecoverableEmails);
+        }
     }
 }
