@@ -680,8 +680,7 @@ namespace PrinoVex.Recovery.Email
             foreach (byte[] record in ReadBTH(objHeap, objHeap.UserRoot))
             {
                 int iType = BitConverter.ToUInt16(record, 2);
-                byte[] data = IsInline(iType) ? record : ReadHnid(objHeap, BitConverter.ToUInt32(record, 4));
-                object value = IsInline(iType) ? FormatValue(iType, data, 4, 4) : FormatValue(iType, data, 0, data.Length);
+                object value = ReadValue(objHeap, iType, IsInline(iType), record, 4, 4);
                 int iId = BitConverter.ToUInt16(record, 0);
                 // A subject that starts with char 1 has a prefix marker: that char and the next
                 // (the prefix length) are not part of the subject.
@@ -719,14 +718,25 @@ namespace PrinoVex.Recovery.Email
                     int ibData = ibRow + BitConverter.ToUInt16(info, iDesc + 4), iBit = info[iDesc + 7];
                     if ((block[ibRow + ibBitmap + iBit / 8] & (0x80 >> (iBit % 8))) == 0)
                         continue;
-                    byte[] data = IsFixed(iType) ? block : ReadHnid(objHeap, BitConverter.ToUInt32(block, ibData));
-                    object value = IsFixed(iType) ? FormatValue(iType, data, ibData, info[iDesc + 6]) : FormatValue(iType, data, 0, data.Length);
+                    object value = ReadValue(objHeap, iType, IsFixed(iType), block, ibData, info[iDesc + 6]);
                     if (value != null)
                         cells.Add(new KeyValuePair<int, object>(iTag, value));
                 }
                 rows.Add(cells);
             }
             return rows;
+        }
+
+        /// <summary>
+        /// A value kept in place (p_bInPlace) at p_iOffset, or else in the heap or a subnode that
+        /// the HNID at p_iOffset names.
+        /// </summary>
+        private object ReadValue(Heap p_heap, int p_iType, bool p_bInPlace, byte[] p_data, int p_iOffset, int p_iCount)
+        {
+            if (p_bInPlace)
+                return FormatValue(p_iType, p_data, p_iOffset, p_iCount);
+            byte[] data = ReadHnid(p_heap, BitConverter.ToUInt32(p_data, p_iOffset));
+            return FormatValue(p_iType, data, 0, data.Length);
         }
 
         /// <summary>Types whose value a property context keeps in its 4-byte record.</summary>
