@@ -38,6 +38,7 @@ namespace Outlook_Reporter.Tests
             Assert.True(objFolder.GetFirstItem(out objItem, ref iType));
             EmailItem objMail = Assert.IsType<EmailItem>(objItem);
             Assert.Equal(p_iSize, objMail.Size);
+            Assert.True(objMail.Read);
             Assert.Equal("Here is a sample message", objMail.Subject);
             Assert.Equal("/O=MICROSOFT/OU=NORTHAMERICA/CN=RECIPIENTS/CN=TERRYMAH1", objMail.SenderEmailAddress);
             Assert.Equal("Terry Mahaffey", objMail.To);

@@ -651,15 +651,16 @@ namespace PrinoVex.Recovery.Email
 
                             // Only bits 0x01 and 0x08 survive into m_Flags; every other bit in the
                             // stored value is dropped. For example, stored 11 (0x0B) gives m_Flags
-                            // = 9 (0x09), UnRead = false and Sent = false. Stored 0 gives m_Flags
-                            // = 0, UnRead = true and Sent = true.
+                            // = 9 (0x09), Read = true, UnRead = false and Sent = false. Stored 0
+                            // gives m_Flags = 0, Read = false, UnRead = true and Sent = true.
                             case "Flags":
                                 int myFlags = Int32.Parse(p_objDataRow[col].ToString());
                                 int flags = 0;
 
-                                // If bit 0x01 is clear, the item counts as unread.
+                                // If bit 0x01 is set, the item counts as read, else as unread.
                                 flags = ((myFlags & 0x01) == 0x01) ? (flags | 0x01) : flags;
                                 this.m_UnRead = ((myFlags & 0x01) == 0x01) ? false : true;
+                                this.m_Read = ((myFlags & 0x01) == 0x01) ? true : false;
 
 
                                 // If bit 0x08 is clear, the item counts as sent.
