@@ -814,6 +814,10 @@ namespace PrinoVex.Recovery.Email
         {
         }
 
+        /// <summary>
+        /// The same call as the base one, but here `this` picks Folder's PSTReader64Bit
+        /// constructor, whose folders read their items through the Unicode reader.
+        /// </summary>
         protected override Folder CreateFolder(DataRow p_objRow)
         {
             return new Folder(p_objRow, this);
