@@ -81,7 +81,7 @@ namespace Outlook_Reporter
                 Operation objOperation = new Operation();
                 Folder objRoot = PSTReaderManager.OpenPST(m_strPstPath);
                 int intMasterID = objOperation.creatreDatabaseMasterTable(new string[] { m_strPstPath, "0", PSTReaderManager.m_bUnicode ? "Unicode" : "ANSI" });
-                ScanFolder(new ReadPST(), objRoot, intMasterID);
+                new ReadPST().IterateFolder(objRoot, intMasterID);
                 objOperation.UpdateScanStaus(new string[] { MasterField.StrPSTStatus }, new string[] { "1" }, intMasterID);
                 ShowReports(objOperation, intMasterID);
             }
@@ -93,20 +93,6 @@ namespace Outlook_Reporter
             finally
             {
                 Cursor = Cursors.Default;
-            }
-        }
-
-        /// <summary>
-        /// IterateFolder handles one folder; this walks the tree below it.
-        /// </summary>
-        private void ScanFolder(ReadPST p_objReadPST, Folder p_objFolder, int p_intMasterID)
-        {
-            p_objReadPST.IterateFolder(p_objFolder, p_intMasterID);
-            Folder objSubFolder;
-            for (int i = 0; p_objFolder.GetFolder(i, out objSubFolder); i++)
-            {
-                if (objSubFolder != null)
-                    ScanFolder(p_objReadPST, objSubFolder, p_intMasterID);
             }
         }
 

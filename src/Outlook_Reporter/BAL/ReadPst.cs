@@ -46,11 +46,11 @@ namespace Outlook_Reporter.BAL
         public void IterateFolder(Folder p_folder, int p_intMasterID)
         {
             // Any exception below is logged and swallowed. A failure stops this folder and the
-            // subfolder under it, but not the caller's walk.
+            // subfolders under it, but not the caller's walk.
             try
             {
-                // A folder with no recoverable items gets no folder row. The subfolder check is
-                // inside this block too, so the subfolders of such a folder are not visited.
+                // A folder with no recoverable items gets no folder row. Its subfolders are still
+                // visited below.
                 if (p_folder.TotalRecoverableEmails > 0)
                 {
                     // Slot order is the order creatreDatabaseFolderTable reads: master ID, path,
@@ -93,20 +93,19 @@ namespace Outlook_Reporter.BAL
                     // Called once per folder with a null row and true, after every item row of
                     // this folder has been passed with false.
                     objOperation.creatreDatabaseEmailTable(null, true);
+                }
 
-                    //to check whether folder has sub folder or not.
-                    if (p_folder.HasSubFolder)
+                //to check whether folder has sub folder or not.
+                if (p_folder.HasSubFolder)
+                {
+                    Folder p_subFolder = null;
+                    // Every sub folder is visited by index. A null slot is skipped.
+                    for (int i = 0; p_folder.GetFolder(i, out p_subFolder); i++)
                     {
-                        Folder p_subFolder = null;
-                        // GetNextSubFolder is called once here. A false return or a null folder
-                        // ends the descent at this folder.
-                        if (p_folder.GetNextSubFolder(out p_subFolder))
-                        {
-                            // The same master ID is passed down, so every level writes under one
-                            // archive.
-                            if (p_subFolder != null)
-                                IterateFolder(p_subFolder, p_intMasterID);
-                        }
+                        // The same master ID is passed down, so every level writes under one
+                        // archive.
+                        if (p_subFolder != null)
+                            IterateFolder(p_subFolder, p_intMasterID);
                     }
                 }
             }
@@ -291,6 +290,7 @@ namespace Outlook_Reporter.BAL
                         }
                         catch (Exception ex)
                         {
+                            intParamSeq++;
                             ExceptionLogger.LogError(CmD6QmcsgiPn76lhP6.LSH1IvEDia2sKbWgPr.ySdEOnZ47(33966), CmD6QmcsgiPn76lhP6.LSH1IvEDia2sKbWgPr.ySdEOnZ47(34008), ex);
 
                         }
@@ -358,6 +358,7 @@ namespace Outlook_Reporter.BAL
                         }
                         catch (Exception ex)
                         {
+                            intParamSeq++;
                             ExceptionLogger.LogError(CmD6QmcsgiPn76lhP6.LSH1IvEDia2sKbWgPr.ySdEOnZ47(34076), CmD6QmcsgiPn76lhP6.LSH1IvEDia2sKbWgPr.ySdEOnZ47(34094), ex);
 
                         }
@@ -432,6 +433,7 @@ namespace Outlook_Reporter.BAL
                         }
                         catch (Exception ex)
                         {
+                            intParamSeq++;
                             ExceptionLogger.LogError(CmD6QmcsgiPn76lhP6.LSH1IvEDia2sKbWgPr.ySdEOnZ47(34206), CmD6QmcsgiPn76lhP6.LSH1IvEDia2sKbWgPr.ySdEOnZ47(34248), ex);
 
                         }
@@ -469,6 +471,7 @@ namespace Outlook_Reporter.BAL
                         }
                         catch (Exception ex)
                         {
+                            intParamSeq++;
                             ExceptionLogger.LogError(CmD6QmcsgiPn76lhP6.LSH1IvEDia2sKbWgPr.ySdEOnZ47(34302), CmD6QmcsgiPn76lhP6.LSH1IvEDia2sKbWgPr.ySdEOnZ47(34344), ex);
 
                         }
@@ -508,8 +511,7 @@ namespace Outlook_Reporter.BAL
                         p_aryParameters[intParamSeq++] = p_intMasterID.ToString();
                         objOperation.creatreDatabaseEmailTable(p_aryParameters, false);
 
-                        // p_arrList is not set for tasks, so task attachments produce no
-                        // attachment rows.
+                        p_arrList = objTaskItem.Attachments;
                         break;
 
                     case (int)ItemType.JournalItem:
@@ -527,6 +529,7 @@ namespace Outlook_Reporter.BAL
                         }
                         catch (Exception ex)
                         {
+                            intParamSeq++;
                             ExceptionLogger.LogError(CmD6QmcsgiPn76lhP6.LSH1IvEDia2sKbWgPr.ySdEOnZ47(34404), CmD6QmcsgiPn76lhP6.LSH1IvEDia2sKbWgPr.ySdEOnZ47(34446), ex);
 
                         }
@@ -583,6 +586,7 @@ namespace Outlook_Reporter.BAL
                         }
                         catch (Exception ex)
                         {
+                            intParamSeq++;
                             ExceptionLogger.LogError(CmD6QmcsgiPn76lhP6.LSH1IvEDia2sKbWgPr.ySdEOnZ47(34506), CmD6QmcsgiPn76lhP6.LSH1IvEDia2sKbWgPr.ySdEOnZ47(34548), ex);
 
                         }

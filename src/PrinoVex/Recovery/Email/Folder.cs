@@ -631,6 +631,7 @@ namespace PrinoVex.Recovery.Email
                 {
                     return false;
                 }
+                m_HasSubFolder = true;
 
                 for (int iCounter1 = 0; iCounter1 < m_allSubFolders.Count; iCounter1++)
                 {
