@@ -38,6 +38,7 @@ namespace Outlook_Reporter.Tests
             Assert.Equal(2L, Convert.ToInt64(objRecipients.Rows[0]["Count"]));
             DataTable objTypes = objOperation.ReadAttachMentType(iMaster);
             Assert.Equal(new object[] { ".jpg", ".pdf" }, new[] { objTypes.Rows[0][0], objTypes.Rows[1][0] });
+            Assert.Equal("Data", objTypes.Columns[2].ColumnName);
             Assert.Equal(1024L, Convert.ToInt64(objOperation.ReadAttachMent(".jpg", iMaster)));
             Assert.Equal(1029L, Convert.ToInt64(objOperation.AttachmentSize(iMaster)));
 
@@ -54,9 +55,12 @@ namespace Outlook_Reporter.Tests
             Assert.True(objOperation.UpdateScanStaus(new[] { MasterField.StrPSTStatus }, new[] { "1" }, iMaster));
             Assert.Equal(1, new Operation().ReadScanDetail(strPst));
 
-            // Access-only SQL: these two log an error on SQLite and give null and an empty table.
+            DataTable objItemTypes = objOperation.ReadItemType(iMaster);
+            Assert.Equal(new object[] { "contact", "mail" }, new[] { objItemTypes.Rows[0][0], objItemTypes.Rows[1][0] });
+            Assert.Equal(150L, Convert.ToInt64(objItemTypes.Rows[1]["Size"]));
+
+            // Access-only SQL: this logs an error on SQLite and gives null.
             Assert.Null(objOperation.YearWise(iMaster));
-            Assert.Empty(objOperation.ReadItemType(iMaster).Rows);
         }
 
         private static DataAccessLayer NewPeopleTable()

@@ -264,7 +264,7 @@ namespace Outlook_Reporter.DAL
             {
 
                 // MasterID is an int, so it is concatenated without quotes.
-                string sqlAttType = "select DISTINCT Attachment_Type from AttachTable where MasterID = " + p_intMID + " order by Attachment_Type ";
+                string sqlAttType = "select DISTINCT Attachment_Type, '' as AttachType, '' as Data from AttachTable where MasterID = " + p_intMID + " order by Attachment_Type ";
                 StringBuilder strBldrAttType = new StringBuilder(sqlAttType);
 
                 objDataSet = f_objDAL.ExecuteRead(strBldrAttType);
@@ -322,7 +322,7 @@ namespace Outlook_Reporter.DAL
             try
             {
 
-                string sqlItemType = "select Item_Type, '' as Size '',Sum(Item_Size) as Size from EmailTable where MasterID = " + p_intMID + " group by Item_Type order by Item_Type";
+                string sqlItemType = "select Item_Type, '' as Data,Sum(Item_Size) as Size from EmailTable where MasterID = " + p_intMID + " group by Item_Type order by Item_Type";
                 StringBuilder strItemType = new StringBuilder(sqlItemType);
 
                 objDataSet = f_objDAL.ExecuteRead(strItemType);
@@ -461,7 +461,7 @@ namespace Outlook_Reporter.DAL
                 objDataSet = f_objDAL.ExecuteRead(strTopRecipent);
 
                 tableRecip = objDataSet.Tables[0];
-                tableRecip.Columns[0].ColumnName = "Sender Email Address";
+                tableRecip.Columns[0].ColumnName = "Recipient Email Address";
                 tableRecip.Columns[1].ColumnName = "Data";
                 tableRecip.Columns[2].ColumnName = "Count";
 
