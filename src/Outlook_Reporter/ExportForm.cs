@@ -39,8 +39,8 @@ namespace Outlook_Reporter
         /// </summary>
         private string m_strDestPath;
         /// <summary>
-        /// Set true by every write path and never cleared in this class, so it stays true for the
-        /// rest of the form's life.
+        /// Set true after each file written and never cleared in this class, so it stays true for
+        /// the rest of the form's life.
         /// </summary>
         private bool m_blnStatusFlag;
         
@@ -53,7 +53,9 @@ namespace Outlook_Reporter
             try
             {
                 // A new dialog is created on every click, so it does not open at the last chosen
-                // folder.
+                // folder. The previous one is disposed first.
+                if (objFolderObj != null)
+                    objFolderObj.Dispose();
                 objFolderObj = new FolderBrowserDialog();
                 // Cancelling keeps any previously chosen folder and the text shown.
                 if (objFolderObj.ShowDialog(this) == DialogResult.Cancel)
@@ -108,6 +110,7 @@ namespace Outlook_Reporter
                                     // written in one click.
                                     m_strPath = m_strDestPath + Constants.Database.Table_SenderReport + System.DateTime.Now.ToString(Constants.Database.date_format) + Constants.Database.ExtCsv;
                                     CSVReport1.CreateCSVfile(TabControl.f_objSenderDtTble, m_strPath,true);
+                                    m_blnStatusFlag = true;
                                 }
                                 catch (Exception ex)
                                 {
@@ -118,6 +121,7 @@ namespace Outlook_Reporter
                                 {
                                     m_strPath = m_strDestPath + Constants.Database.Table_ReceiverReport + System.DateTime.Now.ToString(Constants.Database.date_format) + Constants.Database.ExtCsv;
                                     CSVReport1.CreateCSVfile(TabControl.f_objRecipentDtTble, m_strPath,true);
+                                    m_blnStatusFlag = true;
                                 }
                                 catch (Exception ex)
                                 {
@@ -128,6 +132,7 @@ namespace Outlook_Reporter
                                 {
                                     m_strPath = m_strDestPath + Constants.Database.Table_AttachmentReport + System.DateTime.Now.ToString(Constants.Database.date_format) + Constants.Database.ExtCsv;
                                     CSVReport1.CreateCSVfile(TabControl.f_objDataTbleAttachType, m_strPath, true);
+                                    m_blnStatusFlag = true;
                                 }
                                 catch (Exception ex)
                                 {
@@ -138,6 +143,7 @@ namespace Outlook_Reporter
                                 {
                                     m_strPath = m_strDestPath + DefinedConstants.YEAR_WISE_DATASET + System.DateTime.Now.ToString(Constants.Database.date_format) + Constants.Database.ExtCsv;
                                     CSVReport1.CreateCSVfile(TabControl.f_dbTableYear, m_strPath, true);
+                                    m_blnStatusFlag = true;
                                 }
                                 catch (Exception ex)
                                 {
@@ -149,15 +155,12 @@ namespace Outlook_Reporter
                                     //Writing Folder wise datatable to csv file
                                     m_strPath = m_strDestPath + DefinedConstants.FOLDER_WISE_DATASET + System.DateTime.Now.ToString(Constants.Database.date_format) + Constants.Database.ExtCsv;
                                     CSVReport1.CreateCSVfile(TabControl.f_dbTableFolderWise, m_strPath, true);
+                                    m_blnStatusFlag = true;
                                 }
                                 catch (Exception ex)
                                 {
                                     ExceptionLogger.LogError("btnExport_Click Inner", ex.Message, ex);
                                 }
-                                // Reached once all five writes have been attempted, whatever their
-                                // outcome, so the confirmation does not depend on how many files
-                                // were actually written.
-                                m_blnStatusFlag = true;                   
                             }
                             catch (Exception ex)
                             {
@@ -201,8 +204,8 @@ namespace Outlook_Reporter
                             }
                         }
 
-                        // On success the form closes. The buttons disabled at the start are
-                        // re-enabled only on the two validation-failure paths below.
+                        // On success the form closes. When no file was written, the no-data alert
+                        // is shown and the buttons are re-enabled.
                         if (m_blnStatusFlag)
                         {
                             // The message is CSV_FILE_SAVED, then the destination folder, then
@@ -210,10 +213,19 @@ namespace Outlook_Reporter
                             Util.ShowAlert(MessageClass.APPTITLE, DefinedConstants.CSV_FILE_SAVED + m_strDestPath + DefinedConstants.CSV_FILE_SAVED_IN_PATH);
                             Close();
                         }
+                        else
+                        {
+                            PrinoVex.Gadgets.Util.ShowAlert(MessageClass.APPTITLE, DefinedConstants.NO_DATA_TO_EXPORT);
+                            this.btnDest.Enabled = true;
+                            this.btnExport.Enabled = true;
+                        }
                     }
                     catch (Exception ex)
                     {
                         ExceptionLogger.LogError("btnExport_Click", ex.Message, ex);
+                        PrinoVex.Gadgets.Util.ShowAlert(MessageClass.APPTITLE, ex.Message);
+                        this.btnDest.Enabled = true;
+                        this.btnExport.Enabled = true;
                     }
                 }
                 else

@@ -49,6 +49,13 @@ namespace Outlook_Reporter.Tests
             Assert.Equal(new[] { Color.FromArgb(122, Color.Red), Color.FromArgb(122, Color.Yellow), Color.FromArgb(122, Color.Pink) }, objChart.Colors);
             Assert.Equal(new[] { "", "", "" }, objChart.Texts);
             Assert.Equal(EdgeColorType.DarkerThanSurface, objChart.EdgeColorType);
+
+            Hashtable objEightCounts = new Hashtable();
+            for (long l = 1; l <= 8; l++)
+                objEightCounts[l.ToString()] = l;
+            new DrawPieChart().DrawPie(objEightCounts, objChart);
+            Assert.Equal(8, objChart.Colors.Length);
+            Assert.Equal(objChart.Colors[0], objChart.Colors[7]);
         }
 
         [Fact]
@@ -76,6 +83,32 @@ namespace Outlook_Reporter.Tests
             Assert.StartsWith("FolderWise_", files[0]);
             Assert.StartsWith("TopSenders_", files[1]);
             Assert.Equal(new[] { "Name", "Inbox" }, File.ReadAllLines(Path.Combine(strFolder, files[1])));
+        }
+
+        [Theory]
+        [InlineData(true, true)]
+        [InlineData(false, true)]
+        [InlineData(false, false)]
+        public void ExportThatWritesNoFileSaysSoAndKeepsTheDialogOpen(bool p_bAll, bool p_bFolderExists)
+        {
+            DataTable objTable = new DataTable();
+            objTable.Columns.Add("Name");
+            TabControl.f_objSenderDtTble = TabControl.f_objRecipentDtTble = TabControl.f_objDataTbleAttachType = TabControl.f_dbTableYear = TabControl.f_dbTableFolderWise = p_bFolderExists ? null : objTable;
+            string strFolder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+            if (p_bFolderExists)
+                Directory.CreateDirectory(strFolder);
+
+            using (ExportForm objForm = new ExportForm())
+            {
+                objForm.Show();
+                WinFormsTest.Set(objForm, "m_strDestPath", strFolder);
+                WinFormsTest.Get<CheckBox>(objForm, "ChkBoxAll").Checked = p_bAll;
+                WinFormsTest.Get<CheckBox>(objForm, "chkBoxTopSender").Checked = true;
+
+                Assert.Equal(MessageClass.APPTITLE, WinFormsTest.AnswerMessageBox(objForm, () => WinFormsTest.Get<Button>(objForm, "btnExport").PerformClick()));
+                Assert.False(objForm.IsDisposed);
+                Assert.True(WinFormsTest.Get<Button>(objForm, "btnExport").Enabled);
+            }
         }
 
         private static TabControl Scan(string p_strFile)

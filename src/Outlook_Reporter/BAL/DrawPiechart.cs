@@ -48,8 +48,8 @@ namespace Outlook_Reporter.BAL
             catch (Exception ex)
             {
 
-                // A failure while building the chart, such as the color or cast limits noted
-                // below, is logged here. Any arrays already assigned stay on the control.
+                // A failure while building the chart, such as the cast limit noted below, is
+                // logged here. Any arrays already assigned stay on the control.
                 Common.ExceptionLogger.LogError(CmD6QmcsgiPn76lhP6.LSH1IvEDia2sKbWgPr.ySdEOnZ47(34782), CmD6QmcsgiPn76lhP6.LSH1IvEDia2sKbWgPr.ySdEOnZ47(34814), ex);
             }
         }
@@ -73,12 +73,11 @@ namespace Outlook_Reporter.BAL
             {
                 ArrayList colors = new ArrayList();
 
-                // Slice i takes color i. On the first DrawPie call only seven colors exist, so a
-                // table with more than seven entries throws ArgumentOutOfRangeException here.
+                // Slice i takes color i. Past the seven colors they repeat in the same order.
                 for (int i = 0; i < f_hashTable.Count; i++)
                 {
                     // Alpha 122 of 255 makes each slice about 48% opaque (122 / 255 ≈ 0.48).
-                    colors.Add(System.Drawing.Color.FromArgb(122, (System.Drawing.Color)f_ArrayList[i]));
+                    colors.Add(System.Drawing.Color.FromArgb(122, (System.Drawing.Color)f_ArrayList[i % f_ArrayList.Count]));
                 }
 
                 return (Color[])colors.ToArray(typeof(Color));

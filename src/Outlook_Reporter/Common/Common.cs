@@ -39,7 +39,7 @@ namespace Outlook_Reporter.Common
         public static readonly string FOLDER_WISE_DATASET = Path.DirectorySeparatorChar + "FolderWise_";
         public const string CSV_FILE_SAVED = "The CSV files are saved in ";
         public const string CSV_FILE_SAVED_IN_PATH = ".";
-        public const string NO_DATA_TO_EXPORT = "Choose a destination folder and at least one report to export.";
+        public const string NO_DATA_TO_EXPORT = "No data to export: choose a destination folder and at least one report with data.";
     }
 
     internal static class MessageClass
