@@ -83,13 +83,14 @@ namespace Outlook_Reporter.Tests
             Assert.Equal(1, iId);
             Assert.True(objDAL.CreateRecord("People", new[] { "Name", "Age" }, new[] { "Ann", "30" }));
             ListDictionary objTypes = objDAL.getDataTypes("People");
-            Assert.True(objDAL.CreateRecord("People", new[] { new Filter { FieldName = "Name", Value = "Zed" }, new Filter { FieldName = "Age", Value = 50 } }, objTypes, out iId));
+            Assert.True(objDAL.CreateRecord("People", new[] { new Filter { FieldName = "Name", Value = "O'Neil" }, new Filter { FieldName = "Age", Value = 50 } }, objTypes, out iId));
             Assert.Equal(3, iId);
 
             Assert.True(objDAL.UpdateRecord("People", new[] { "Age" }, new[] { "41" }, "Name = 'O''Brien'"));
-            Assert.True(objDAL.UpdateRecord("People", new[] { "Name" }, new[] { "Anne" }, "ID", "2"));
+            Assert.True(objDAL.UpdateRecord("People", new[] { "Name" }, new[] { @"C:\Anne" }, "ID", "2"));
             Assert.Equal(41L, Convert.ToInt64(objDAL.ReadRecord("People", new[] { "Age" }, "Name = 'O''Brien'").Tables[0].Rows[0][0]));
-            Assert.True(objDAL.RecordExist("People", "Name = 'Anne' AND Age = 30"));
+            Assert.True(objDAL.RecordExist("People", @"Name = 'C:\Anne' AND Age = 30"));
+            Assert.True(objDAL.RecordExist("People", "ID = 3 AND Name = 'O''Neil'"));
 
             Assert.True(objDAL.DeleteRecord("People", "2"));
             Assert.False(objDAL.DeleteRecord("People", "2"));

@@ -223,17 +223,23 @@ namespace PrinoVex.Archiving.Engine
             }
 
             Connection.Open();
-            Command.Transaction = Connection.BeginTransaction();
-            foreach (DataRow row in p_objRecords.Rows)
+            try
             {
-                for (int j = 0; j < p_objRecords.Columns.Count; j++)
+                Command.Transaction = Connection.BeginTransaction();
+                foreach (DataRow row in p_objRecords.Rows)
                 {
-                    ((IDbDataParameter)Command.Parameters[j]).Value = row[j];
+                    for (int j = 0; j < p_objRecords.Columns.Count; j++)
+                    {
+                        ((IDbDataParameter)Command.Parameters[j]).Value = row[j];
+                    }
+                    Command.ExecuteNonQuery();
                 }
-                Command.ExecuteNonQuery();
+                Command.Transaction.Commit();
             }
-            Command.Transaction.Commit();
-            Connection.Close();
+            finally
+            {
+                Connection.Close();
+            }
 
             return true;
         }
@@ -245,7 +251,7 @@ namespace PrinoVex.Archiving.Engine
                 case "SYSTEM.STRING":
                     return OleDbType.LongVarChar;
                 case "SYSTEM.DATETIME":
-                    return OleDbType.DBDate;
+                    return OleDbType.Date;
                 case "SYSTEM.INT32":
                     return OleDbType.Integer;
                 case "SYSTEM.BOOLEAN":
@@ -424,7 +430,7 @@ namespace PrinoVex.Archiving.Engine
                     }
                     else
                     {
-                        query.Append(fields[i] + "= '" + data[i].Replace("'", "''").Replace(@"\", @"\\") + "',");
+                        query.Append(fields[i] + "= '" + (data[i] == null ? null : data[i].Replace("'", "''")) + "',");
                     }
                 }
                 string tempquery = Convert.ToString(query);
@@ -506,7 +512,8 @@ namespace PrinoVex.Archiving.Engine
                     {
                         strFields = strFields + filter.FieldName + ",";
                         encodedVal = GetEncodedValue(ColumnDataTypes, filter.FieldName, filter.Value);
-                        strValues = strValues + encodedVal + ",";
+                        // An empty text value is stored as NULL.
+                        strValues = strValues + (encodedVal == "''" ? "NULL" : encodedVal) + ",";
                     }
                     catch (Exception ex)
                     {
@@ -518,7 +525,6 @@ namespace PrinoVex.Archiving.Engine
                 strValues = strValues.TrimEnd(',');
 
                 queryStr = "INSERT INTO [" + tableName + "] (" + strFields + ") VALUES (" + strValues + ")";
-                queryStr = queryStr.Replace("''", "NULL");
                 query.Append(queryStr);
             }
             catch (Exception ex)
@@ -595,17 +601,21 @@ namespace PrinoVex.Archiving.Engine
             DataTable PrimaryKeyList = null;
 
             Connection.Open();
-
-            switch (m_DatabaseType)
+            try
             {
-                case StoreType.MSAccess:
-                    PrimaryKeyList = Connection.GetOleDbSchemaTable(OleDbSchemaGuid.Primary_Keys, new object[] { null, null, tablename });
-                    break;
-                default:
-                    break;
+                switch (m_DatabaseType)
+                {
+                    case StoreType.MSAccess:
+                        PrimaryKeyList = Connection.GetOleDbSchemaTable(OleDbSchemaGuid.Primary_Keys, new object[] { null, null, tablename });
+                        break;
+                    default:
+                        break;
+                }
             }
-
-            Connection.Close();
+            finally
+            {
+                Connection.Close();
+            }
 
             return PrimaryKeyList;
         }
@@ -755,9 +765,13 @@ namespace PrinoVex.Archiving.Engine
                         }
                     }
 
-                    if (filterStr.EndsWith("=") && fieldValueStr == "NULL")
+                    if (filterStr.EndsWith("<>") && fieldValueStr == "NULL")
                     {
-                        filter += filterStr.Replace("=", " IS ") + fieldValueStr;
+                        filter += f.FieldName + " IS NOT " + fieldValueStr;
+                    }
+                    else if (filterStr.EndsWith("=") && fieldValueStr == "NULL")
+                    {
+                        filter += f.FieldName + " IS " + fieldValueStr;
                     }
                     else
                     {
@@ -807,17 +821,24 @@ namespace PrinoVex.Archiving.Engine
 
             Adapter.InsertCommand = new OleDbCommand(strInsert);
 
-            Adapter.InsertCommand.Parameters.Add("@1", OleDbType.LongVarChar, 8, "EventCode");
-            Adapter.InsertCommand.Parameters.Add("@2", OleDbType.LongVarChar, 8, "EventDate");
-            Adapter.InsertCommand.Parameters.Add("@3", OleDbType.LongVarChar, 8, "EventMachine");
-            Adapter.InsertCommand.Parameters.Add("@4", OleDbType.LongVarChar, 8, "EventText");
+            // Size 0: each value is sent whole, its size taken from the value.
+            Adapter.InsertCommand.Parameters.Add("@1", OleDbType.LongVarChar, 0, "EventCode");
+            Adapter.InsertCommand.Parameters.Add("@2", OleDbType.LongVarChar, 0, "EventDate");
+            Adapter.InsertCommand.Parameters.Add("@3", OleDbType.LongVarChar, 0, "EventMachine");
+            Adapter.InsertCommand.Parameters.Add("@4", OleDbType.LongVarChar, 0, "EventText");
 
             Adapter.InsertCommand.Connection = Connection;
             Adapter.InsertCommand.Connection.Open();
-            Adapter.Update(p_objTable);
-            Adapter.InsertCommand.Connection.Close();
+            try
+            {
+                Adapter.Update(p_objTable);
+            }
+            finally
+            {
+                Adapter.InsertCommand.Connection.Close();
+            }
 
-            return false;
+            return true;
         }
 
         public bool ExecuteQuery(StringBuilder query, out int id)
@@ -883,23 +904,24 @@ namespace PrinoVex.Archiving.Engine
                         break;
 
                     case StoreType.MSAccess:
-                        OleDbConnection objConn = new OleDbConnection(m_ConnectionString);
-                        objConn.Open();
-
-                        string[] restrictions = { null, null, null, "TABLE" };
-                        DataTable schemaTable = objConn.GetSchema("Tables", restrictions);
-                        foreach (DataRow row in schemaTable.Rows)
+                        using (OleDbConnection objConn = new OleDbConnection(m_ConnectionString))
                         {
-                            object[] data = row.ItemArray;
-                            if (data != null && data[2] != null)
+                            objConn.Open();
+
+                            string[] restrictions = { null, null, null, "TABLE" };
+                            DataTable schemaTable = objConn.GetSchema("Tables", restrictions);
+                            foreach (DataRow row in schemaTable.Rows)
                             {
-                                if (data[2].ToString().ToUpper() == tableName.ToUpper())
+                                object[] data = row.ItemArray;
+                                if (data != null && data[2] != null)
                                 {
-                                    exist = true;
+                                    if (data[2].ToString().ToUpper() == tableName.ToUpper())
+                                    {
+                                        exist = true;
+                                    }
                                 }
                             }
                         }
-                        objConn.Close();
                         break;
                 }
             }
