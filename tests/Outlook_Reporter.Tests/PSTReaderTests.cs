@@ -39,6 +39,7 @@ namespace Outlook_Reporter.Tests
             EmailItem objMail = Assert.IsType<EmailItem>(objItem);
             Assert.Equal(p_iSize, objMail.Size);
             Assert.True(objMail.Read);
+            Assert.False(objMail.IsDeleted);
             Assert.Equal("Here is a sample message", objMail.Subject);
             Assert.Equal("/O=MICROSOFT/OU=NORTHAMERICA/CN=RECIPIENTS/CN=TERRYMAH1", objMail.SenderEmailAddress);
             Assert.Equal("Terry Mahaffey", objMail.To);
@@ -79,10 +80,27 @@ namespace Outlook_Reporter.Tests
             Assert.Equal(22533, objAppointment.Size);
             Assert.Equal(new DateTime(2016, 8, 2, 0, 27, 12), objAppointment.SentOn);
             Assert.Equal("Test appointment", objAppointment.Subject);
+            Assert.False(objAppointment.IsDeleted);
             Assert.StartsWith("{\\rtf1", objAppointment.RTFBody);
             Assert.Equal(2, objAppointment.Attachments.Count);
             foreach (Attachment objAttachment in objAppointment.Attachments)
                 Assert.Null(objAttachment.AsArray);
+        }
+
+        [Fact]
+        public void TaskAndAppointmentTakeTheirFieldsFromTheRow()
+        {
+            System.Data.DataTable objTaskTable = new System.Data.DataTable();
+            foreach (string strColumn in new[] { "Importance", "Sensitivity", "Status" })
+                objTaskTable.Columns.Add(strColumn);
+            TaskItem objTask = new TaskItem(1, objTaskTable.Rows.Add("2", "3", "4"), null);
+            Assert.Equal(new[] { 2, 3, 4 }, new[] { objTask.Importance, objTask.Sensitivity, objTask.Status });
+
+            System.Data.DataTable objTable = new System.Data.DataTable();
+            objTable.Columns.Add("PR_HTML/-4093-", typeof(object));
+            objTable.Columns.Add("PR_MESSAGE_CODEPAGE/-3065-", typeof(object));
+            AppointmentItem objAppointment = new AppointmentItem(1, objTable.Rows.Add(System.Text.Encoding.UTF8.GetBytes("<p>Café</p>"), 65001), null, null);
+            Assert.Equal("<p>Café</p>", objAppointment.HTMLBody);
         }
 
         [Fact]
@@ -115,6 +133,21 @@ namespace Outlook_Reporter.Tests
             Folder objChild;
             Assert.True(folders[2].GetFirstSubFolder(out objChild));
             Assert.Same(folders[4], objChild);
+            for (int iPass = 0; iPass < 2; iPass++)
+            {
+                Assert.True(folders[1].GetFirstSubFolder(out objChild));
+                Assert.True(folders[1].GetNextSubFolder(out objChild));
+                Assert.False(folders[1].GetNextSubFolder(out objChild));
+            }
+
+            objTable.Columns.Add("IsDeleted");
+            objTable.Columns.Add("3001001F");
+            objTable.Rows[4]["IsDeleted"] = "1";
+            objTable.Rows[4]["3001001F"] = "Old";
+            Folder[] subFolders;
+            Assert.True(folders[2].GetSubFolders(ref objTable, out subFolders));
+            Folder objOld = Assert.Single(subFolders);
+            Assert.Equal(new object[] { 32834L, 8354L, true, "Old" }, new object[] { objOld.FolderID, objOld.ParentID, objOld.IsDeleted, objOld.Name });
 
             PSTReaderManager.m_dTblEmail = new System.Data.DataTable();
             foreach (string strColumn in new[] { "EmailID", "NID", "FolderID", "PR_PARENT_NID" })

@@ -1169,14 +1169,13 @@ namespace PrinoVex.Recovery.Email
             // This runs before any reader, so every field has a value even when its column is
             // missing, empty or fails to parse.
             initialize();
-            // An item starts out as deleted. It is cleared only when
-            // PSTReaderManager.m_bRecoverDeletedItems is true and checkIsDeleted returns false for
-            // this id; in every other case the item stays marked deleted.
+            // An item starts out as deleted. It is cleared when recovery of deleted items is off,
+            // or when checkIsDeleted returns false for this id.
             m_IsDeleted = true;
             m_msgID = p_msgID;
             m_msgDataRowObj = p_objDataRow;
             m_msgAttachments = p_Attachments;
-            if (PSTReaderManager.m_bRecoverDeletedItems &&
+            if (!PSTReaderManager.m_bRecoverDeletedItems ||
                 !checkIsDeleted(p_msgID))
                 m_IsDeleted = false;
             // This must run before readAppointmentProperties. The display-to column scans
@@ -1422,10 +1421,11 @@ namespace PrinoVex.Recovery.Email
                                 }
                             case "PR_HIDE_PA_CLIP/-3087-": m_HidePaperClip = (p_objDataRow[objCol].ToString() == "1") ? true : false; break;
                             // The column must hold a byte array, otherwise the cast throws and
-                            // HTMLBody stays null. The bytes are converted from the encoding
-                            // returned by GetEncoding(1254) into UTF-8, then decoded as UTF-8
+                            // HTMLBody stays null. The bytes are converted from the item's own
+                            // code page, read from its column since that can come later in the
+                            // row (1254 when the row has none), into UTF-8, then decoded as UTF-8
                             // text.
-                            case "PR_HTML/-4093-": m_HTMLBody = System.Text.Encoding.UTF8.GetString(System.Text.Encoding.Convert(System.Text.Encoding.GetEncoding(1254), System.Text.Encoding.UTF8, ((byte[])p_objDataRow[objCol])));
+                            case "PR_HTML/-4093-": m_HTMLBody = System.Text.Encoding.UTF8.GetString(System.Text.Encoding.Convert(System.Text.Encoding.GetEncoding(p_objDataRow.Table.Columns.Contains("PR_MESSAGE_CODEPAGE/-3065-") && p_objDataRow["PR_MESSAGE_CODEPAGE/-3065-"] != System.DBNull.Value ? int.Parse(p_objDataRow["PR_MESSAGE_CODEPAGE/-3065-"].ToString()) : 1254), System.Text.Encoding.UTF8, ((byte[])p_objDataRow[objCol])));
                                                      break;
                     	    // This column is recognised but has no effect, so no field changes.
                     	    case "PR_ASSISTANT_TELEPHONE_NUMBER_F/-3069-": break;
@@ -1547,19 +1547,16 @@ namespace PrinoVex.Recovery.Email
                                 {
                                     for (intOrganizer = 0; intOrganizer < strReceipients.Length; intOrganizer++)
                                     {
-                                        // The comparison is exact and ordinal-sensitive to spaces
-                                        // and case. In "A; B", the second entry is " B", which
-                                        // does not match an organizer named "B", so it is kept.
-                                        if (strReceipients[intOrganizer].CompareTo(m_Organizer) != 0)
+                                        // Each entry is compared without its surrounding spaces,
+                                        // exactly and case-sensitively. In "A; B", the second
+                                        // entry matches an organizer named "B".
+                                        if (strReceipients[intOrganizer].Trim().CompareTo(m_Organizer) != 0)
                                         {
-                                            // Every entry except the last is followed by "; ".
-                                            // With To "A;B;C" and organizer "B" the result is "A;
-                                            // C". With To "A;B" and organizer "B" it is "A; ",
-                                            // because the organizer was the last entry.
-                                            if ((intOrganizer + 1 < strReceipients.Length))
-                                                m_RequiredAttendees = m_RequiredAttendees + strReceipients[intOrganizer] + "; ";
-                                            else
-                                                m_RequiredAttendees += strReceipients[intOrganizer];
+                                            // The kept entries are joined by "; ". With To "A; B;
+                                            // C" or "A; C; B" and organizer "B" the result is "A; C".
+                                            if (!string.IsNullOrEmpty(m_RequiredAttendees))
+                                                m_RequiredAttendees += "; ";
+                                            m_RequiredAttendees += strReceipients[intOrganizer].Trim();
                                         }
                                     }
                                 }

@@ -64,12 +64,9 @@ namespace PrinoVex.Recovery.Email
             m_msgID = p_msgID;
             m_msgDataRowObj = p_objDataRow;
             m_msgAttachments = p_Attachments;
-            if (PSTReaderManager.m_bRecoverDeletedItems)
+            if (!PSTReaderManager.m_bRecoverDeletedItems || !checkIsDeleted(p_msgID))
             {
-                if (!checkIsDeleted(p_msgID))
-                {
-                    m_IsDeleted = false;
-                }
+                m_IsDeleted = false;
             }
 
             readContactProperties(p_objDataRow);

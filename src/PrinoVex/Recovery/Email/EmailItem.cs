@@ -535,12 +535,9 @@ namespace PrinoVex.Recovery.Email
             this.m_msgAttachments = p_Attachments;
             this.m_msgRecipients = p_Recipients;
 
-            if (PSTReaderManager.m_bRecoverDeletedItems == true)
+            if (PSTReaderManager.m_bRecoverDeletedItems == false || checkIsDeleted(p_msgID) == false)
             {
-                if( checkIsDeleted(p_msgID) == false)
-                {
-                    m_IsDeleted = true;
-                }
+                m_IsDeleted = false;
             }
 
             // Recipients are read first, then the row's properties, then attachments.

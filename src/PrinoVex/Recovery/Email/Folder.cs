@@ -815,7 +815,7 @@ namespace PrinoVex.Recovery.Email
             p_FolderArrObj = new Folder[0];
             //Select all rows from the folders table which have the folder id
             //as the parent id of this folder
-            DataRow[] AllRows = p_FolderTbl.Select("ParentFolderID = " + m_FolderID.ToString());
+            DataRow[] AllRows = p_FolderTbl.Select("ParentFolderID = '" + m_FolderID.ToString() + "'");
 
             // The array is sized before the empty check. An empty selection therefore returns
             // false with a zero-length array.
@@ -849,15 +849,13 @@ namespace PrinoVex.Recovery.Email
                         switch (strColumnName)
                         {
                             case "FolderID":
-                                // Unlike the DataRow constructors, this code reads FolderID and
-                                // ParentFolderID as boxed long values and IsDeleted as
-                                // "True"/"False" text. A cell of another type throws and is
-                                // skipped by the per-column catch.
-                                p_FolderArrObj[iLoop].m_FolderID = (long)CurRow["FolderID"];
+                                // As in the DataRow constructors, the cells are read as text. A
+                                // value that does not parse is skipped by the per-column catch.
+                                p_FolderArrObj[iLoop].m_FolderID = Int64.Parse((string)CurRow["FolderID"]);
                                 break;
 
                             case "ParentFolderID":
-                                p_FolderArrObj[iLoop].m_ParentID = (long)CurRow["ParentFolderID"];
+                                p_FolderArrObj[iLoop].m_ParentID = Int64.Parse((string)CurRow["ParentFolderID"]);
                                 break;
 
                             case "AbsolutePath":
@@ -865,16 +863,15 @@ namespace PrinoVex.Recovery.Email
                                 break;
 
                             case "IsDeleted":
-                                p_FolderArrObj[iLoop].m_isDeleted = bool.Parse((string)CurRow["IsDeleted"]);
+                                p_FolderArrObj[iLoop].m_isDeleted = (Int32.Parse((string)CurRow["IsDeleted"]) == 1) ? true : false;
                                 break;
 
                             default:
-                                //Convert the value of the string to Int32 value & check
+                                //Convert Hex value of the string to Int32 value & check
                                 //if Property is present in the PropertyTagDictionary
-                                iItemType = Int32.Parse(strColumnName);
-                                // Property column names are parsed here as decimal numbers, not
-                                // hexadecimal as in the constructors. Names that do not parse are
-                                // skipped by the catch.
+                                iItemType = Int32.Parse(strColumnName, System.Globalization.NumberStyles.HexNumber);
+                                // Property column names are hexadecimal tags, as in the
+                                // constructors. Names that do not parse are skipped by the catch.
                                 if (PSTReader32Bit.getItemNameFrmItemType(iItemType, ref strTempItemName))
                                 {
                                     switch (strTempItemName)
@@ -1287,6 +1284,8 @@ namespace PrinoVex.Recovery.Email
                 // The slot can be null if GetObjectLinks found no object for the first id, and the
                 // result is still true.
                 p_FirstSubFolder = m_allSubFolderObj[0];
+                // GetNextSubFolder goes on from here, so a second pass starts over.
+                m_LastFolderIndex = 0;
                 return true;
             }
             return false;
@@ -1308,8 +1307,7 @@ namespace PrinoVex.Recovery.Email
                 // The cursor starts at 0 and is incremented before use, so the first call returns
                 // index 1. Index 0 is only handed out by GetFirstSubFolder. With 3 sub folders the
                 // calls return [1], then [2], then false, since 3 > 3 fails. GetFirstSubFolder
-                // does not reset this cursor, so a second pass continues from where the previous
-                // one stopped.
+                // resets this cursor, so each pass starts over.
                 p_NextSubFolder = m_allSubFolderObj[++m_LastFolderIndex];
                 return true;
             }

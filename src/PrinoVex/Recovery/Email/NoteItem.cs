@@ -1381,9 +1381,8 @@ namespace PrinoVex.Recovery.Email
             // fails to parse then leaves a known value rather than whatever the field held.
             initialize();
 
-            // A note counts as deleted unless two things hold: recovery of deleted items is
-            // switched on, and checkIsDeleted reports the message as not deleted. With recovery
-            // off, every note built here keeps m_IsDeleted true.
+            // A note counts as deleted unless recovery of deleted items is switched off, or
+            // checkIsDeleted reports the message as not deleted.
             m_IsDeleted = true;
             m_msgID = p_msgID;               
             // The row and the attachment table are kept by reference on the base item. Later
@@ -1394,7 +1393,7 @@ namespace PrinoVex.Recovery.Email
             // This block will check whether the Message Item has been
             // deleted or not deleted. If the DeletedFlag is 1 then,
             // m_IsDeleted will be True else False.
-            if (PSTReaderManager.m_bRecoverDeletedItems && (false == checkIsDeleted(p_msgID)))
+            if (!PSTReaderManager.m_bRecoverDeletedItems || (false == checkIsDeleted(p_msgID)))
             {
                 m_IsDeleted = false;
             }
@@ -1757,7 +1756,7 @@ namespace PrinoVex.Recovery.Email
                         }
                         else if (psName == "stuv from data")
                         {
-                            int num4 = int.Parse(p_objDataRow[current].ToString());
+                            this.m_Sensitivity = int.Parse(p_objDataRow[current].ToString());
                         }
                         else if (psName == "xyzG{|}" + " from data")
                         {

@@ -74,7 +74,7 @@ namespace PrinoVex.Recovery.Email
                     return false;
 
                 // find the corresponding message in PST table
-                System.Data.DataRow[] rowsSelected = PSTReaderManager.m_dTblEmail.Select("NID = " + p_msgID.ToString());
+                System.Data.DataRow[] rowsSelected = PSTReaderManager.m_dTblEmail.Select("NID = '" + p_msgID.ToString() + "'");
                 // Verify whether the email item was found
                 if (rowsSelected == null || rowsSelected.Length == 0)
                     return false;

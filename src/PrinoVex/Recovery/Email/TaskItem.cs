@@ -841,21 +841,18 @@ namespace PrinoVex.Recovery.Email
             // are present and non-empty, and every other field keeps the value set here.
             initialize();
 
-            // The item starts marked as deleted. The mark is cleared only when
-            // PSTReaderManager.m_bRecoverDeletedItems is set and checkIsDeleted reports p_msgID as
-            // not deleted. With that setting off, the item stays marked as deleted.
+            // The item starts marked as deleted. The mark is cleared when
+            // PSTReaderManager.m_bRecoverDeletedItems is off, or when checkIsDeleted reports
+            // p_msgID as not deleted.
             m_IsDeleted = true;
 
             //--should keep these values becuase to recover deleted messages
             m_msgID = p_msgID;
             m_msgDataRowObj = p_objDataRow;
             m_msgAttachments = p_Attachments;
-            if (PSTReaderManager.m_bRecoverDeletedItems)
+            if (!PSTReaderManager.m_bRecoverDeletedItems || !checkIsDeleted(p_msgID))
             {
-                if (!checkIsDeleted(p_msgID))
-                {
-                    m_IsDeleted = false;
-                }
+                m_IsDeleted = false;
             }
 
             // The result is not checked. A null row leaves every field at its default and the
@@ -1138,7 +1135,7 @@ namespace PrinoVex.Recovery.Email
                                     m_HTMLBody = System.Text.Encoding.UTF8.GetString(Encoding.Convert(Encoding.GetEncoding("windows-1252"), Encoding.UTF8, (byte[])p_objDataRow[dtColumn]));
                                     break;
                                 case "Importance":
-                                    int Importance = int.Parse(p_objDataRow[dtColumn].ToString());
+                                    m_Importance = int.Parse(p_objDataRow[dtColumn].ToString());
                                     break;
                                 case "InternetCodepage":
                                     m_InternetCodepage = int.Parse(p_objDataRow[dtColumn].ToString());
@@ -1236,7 +1233,7 @@ namespace PrinoVex.Recovery.Email
                                     m_SenderName = p_objDataRow[dtColumn].ToString();
                                     break;
                                 case "Sensitivity":
-                                    int sensitivity = int.Parse(p_objDataRow[dtColumn].ToString());
+                                    m_Sensitivity = int.Parse(p_objDataRow[dtColumn].ToString());
                                     break;
                                 case "SentOn":
                                     if (p_objDataRow[dtColumn] != DBNull.Value && p_objDataRow[dtColumn].ToString() != "")
@@ -1266,7 +1263,7 @@ namespace PrinoVex.Recovery.Email
                                         m_StartDate = DateTime.Parse(p_objDataRow[dtColumn].ToString());
                                     break;
                                 case "Status":
-                                    int Status = int.Parse(p_objDataRow[dtColumn].ToString());
+                                    m_Status = int.Parse(p_objDataRow[dtColumn].ToString());
                                     break;
                                 case "Subject":
                                     m_Subject = p_objDataRow[dtColumn].ToString();
