@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Drawing;
 using System.Windows.Forms;
-using System.Runtime.CompilerServices;
 
 namespace Outlook_Reporter.BAL
 {
@@ -18,14 +17,12 @@ namespace Outlook_Reporter.BAL
        
         private ArrayList f_ArrayList;
         #endregion
-        [MethodImpl(MethodImplOptions.NoInlining)]
 
         public DrawPieChart()
         {
             f_ArrayList = new ArrayList();
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void DrawPie(Hashtable p_hashTable, System.Drawing.PieChart.PieChartControl p_piaControl)
         {
             // These seven are appended on every DrawPie call. The list grows by seven each time,
@@ -55,7 +52,6 @@ namespace Outlook_Reporter.BAL
         }
 
         // Code added for filling list box on Pie Chart
-         [MethodImpl(MethodImplOptions.NoInlining)]
         private void FillEdgeColorTypeListBox()
         {
             Enum.GetNames(typeof(System.Drawing.PieChart.EdgeColorType));
@@ -68,7 +64,6 @@ namespace Outlook_Reporter.BAL
         //Generates colors for the Pie Chart
         private System.Drawing.Color[] Colors
         {
-             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 ArrayList colors = new ArrayList();
@@ -89,7 +84,6 @@ namespace Outlook_Reporter.BAL
         /// </summary>
         private decimal[] Values
         {
-             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 ArrayList allValues = new ArrayList();
@@ -123,7 +117,6 @@ namespace Outlook_Reporter.BAL
         /// </summary>
         private string[] ToolTips
         {
-             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 ArrayList toolTips = new ArrayList();
@@ -142,7 +135,6 @@ namespace Outlook_Reporter.BAL
         /// </summary>
         private float[] Displacements
         {
-             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 ArrayList displacements = new ArrayList();
@@ -162,7 +154,6 @@ namespace Outlook_Reporter.BAL
         /// </summary>
         private string[] Texts
         {
-             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 ArrayList texts = new ArrayList();
@@ -177,7 +168,6 @@ namespace Outlook_Reporter.BAL
         }
 
         //Initializes Pie Chart
-         [MethodImpl(MethodImplOptions.NoInlining)]
         private void InitializeChart()
         {
                 // Each array set here has one entry per hashtable entry, so all lengths match the
@@ -201,7 +191,6 @@ namespace Outlook_Reporter.BAL
         }
 
         //Sets all the values that are to be shown on the pie chart
-         [MethodImpl(MethodImplOptions.NoInlining)]
         private void SetValues()
         {
             f_PiachartControl.Values = Values;
@@ -212,7 +201,6 @@ namespace Outlook_Reporter.BAL
         /// Sets the pie displacements. In this implementation, the displacements don't correspond
         /// to the values the pies rapresent.
         /// </summary>
-         [MethodImpl(MethodImplOptions.NoInlining)]
         private void SetPieDisplacements()
         {
             f_PiachartControl.SliceRelativeDisplacements = Displacements;
@@ -222,7 +210,6 @@ namespace Outlook_Reporter.BAL
         /// <summary>
         /// Sets the colors of the slices.
         /// </summary>
-         [MethodImpl(MethodImplOptions.NoInlining)]
         private void SetColors()
         {
             f_PiachartControl.Colors = Colors;
@@ -233,7 +220,6 @@ namespace Outlook_Reporter.BAL
         /// <summary>
         /// Sets the texts inside of the pies.
         /// </summary>
-         [MethodImpl(MethodImplOptions.NoInlining)]
         private void SetTexts()
         {
             f_PiachartControl.Texts = Texts;
@@ -244,7 +230,6 @@ namespace Outlook_Reporter.BAL
         /// <summary>
         /// Sets the ToolTips for the slices.
         /// </summary>
-         [MethodImpl(MethodImplOptions.NoInlining)]
         private void SetToolTips()
         {
             f_PiachartControl.ToolTips = ToolTips;

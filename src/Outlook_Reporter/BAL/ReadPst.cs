@@ -2,7 +2,6 @@
 
 using System;
 using System.IO;
-using System.Runtime.CompilerServices;
 using System.Collections;
 using Outlook_Reporter.DAL;
 using PrinoVex.Recovery.Email;
@@ -28,7 +27,6 @@ namespace Outlook_Reporter.BAL
         Operation objOperation;        
 
         #endregion
-        [MethodImpl(MethodImplOptions.NoInlining)]
         #region Public Methods
 
         /**********************************************************************************
@@ -118,7 +116,6 @@ namespace Outlook_Reporter.BAL
 
 
         #endregion
-        [MethodImpl(MethodImplOptions.NoInlining)]
 
         #region Private Methods
 
@@ -669,7 +666,6 @@ namespace Outlook_Reporter.BAL
         /// <summary>
         /// All rows from this reader go through the one Operation created here, once per ReadPST.
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
 
         #region Constructor
 

@@ -1,13 +1,11 @@
 using System;
 using System.Data;
 using System.IO;
-using System.Runtime.CompilerServices;
 
 namespace PrinoVex.Gadgets
 {
     internal class CSVReport
     {
-        [MethodImpl(MethodImplOptions.NoInlining)]
         internal void CreateCSVfile(DataTable dtable, string strFilePath, bool append)
         {
             string Value = null;

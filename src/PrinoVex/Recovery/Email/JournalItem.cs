@@ -2,7 +2,6 @@ using System;
 using System.Text;
 using System.Data;
 using System.Data.Common;
-using System.Runtime.CompilerServices;
 
 namespace PrinoVex.Recovery.Email
 {
@@ -54,7 +53,6 @@ namespace PrinoVex.Recovery.Email
 		/// <summary>
 		/// This method is called by the constructor to initialize the properties.
 		/// </summary>
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void initialize()
 		{
 			// Every field is reset here before the row is read. Any column that is missing, empty
@@ -160,7 +158,6 @@ namespace PrinoVex.Recovery.Email
 			this.m_Priority = 0;
 		}
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
 		private bool readJrnlProperties(DataRow p_objDataRow)
 		{
 			bool l_ret;
@@ -514,14 +511,12 @@ namespace PrinoVex.Recovery.Email
 		/// </summary>
 		public int _Reserved4
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				int l_nRetVal;
 				l_nRetVal = this.m__Reserved4;
 				return l_nRetVal;
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				this.m__Reserved4 = value;
@@ -530,14 +525,12 @@ namespace PrinoVex.Recovery.Email
 
 		public int _Reserved5
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				int l_nRetVal;
 				l_nRetVal = this.m__Reserved5;
 				return l_nRetVal;
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				this.m__Reserved5 = value;
@@ -546,14 +539,12 @@ namespace PrinoVex.Recovery.Email
 		#region Properties
 		public bool AlternateRecipientAllowed
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				bool l_nRetVal;
 				l_nRetVal = this.m_AlternateRecipientAllowed;
 				return l_nRetVal;
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				this.m_AlternateRecipientAllowed = value;
@@ -562,14 +553,12 @@ namespace PrinoVex.Recovery.Email
 
 		public bool AutoForwarded
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				bool l_nRetVal;
 				l_nRetVal = this.m_AutoForwarded;
 				return l_nRetVal;
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				this.m_AutoForwarded = value;
@@ -578,14 +567,12 @@ namespace PrinoVex.Recovery.Email
 
 		public string BCC
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				string l_nRetVal;
 				l_nRetVal = this.m_BCC;
 				return l_nRetVal;
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				this.m_BCC = value;
@@ -594,14 +581,12 @@ namespace PrinoVex.Recovery.Email
 
 		public string BillingInformation
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				string l_nRetVal;
 				l_nRetVal = this.m_BillingInformation;
 				return l_nRetVal;
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				this.m_BillingInformation = value;
@@ -610,14 +595,12 @@ namespace PrinoVex.Recovery.Email
 
 		public string Body
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				string l_nRetVal;
 				l_nRetVal = this.m_Body;
 				return l_nRetVal;
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				this.m_Body = value;
@@ -626,14 +609,12 @@ namespace PrinoVex.Recovery.Email
 
 		public int BodyFormat
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				int l_nRetVal;
 				l_nRetVal = this.m_BodyFormat;
 				return l_nRetVal;
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				this.m_BodyFormat = value;
@@ -642,14 +623,12 @@ namespace PrinoVex.Recovery.Email
 
 		public string Categories
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				string l_nRetVal;
 				l_nRetVal = this.m_Categories;
 				return l_nRetVal;
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				this.m_Categories = value;
@@ -658,14 +637,12 @@ namespace PrinoVex.Recovery.Email
 
 		public string CC
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				string l_nRetVal;
 				l_nRetVal = this.m_CC;
 				return l_nRetVal;
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				this.m_CC = value;
@@ -674,14 +651,12 @@ namespace PrinoVex.Recovery.Email
 
 		public string Companies
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				string l_nRetVal;
 				l_nRetVal = this.m_Companies;
 				return l_nRetVal;
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				this.m_Companies = value;
@@ -690,14 +665,12 @@ namespace PrinoVex.Recovery.Email
 
 		public string ContactNames
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				string l_nRetVal;
 				l_nRetVal = this.m_ContactNames;
 				return l_nRetVal;
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				this.m_ContactNames = value;
@@ -706,14 +679,12 @@ namespace PrinoVex.Recovery.Email
 
 		public string Contacts
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				string l_nRetVal;
 				l_nRetVal = this.m_Contacts;
 				return l_nRetVal;
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				this.m_Contacts = value;
@@ -722,14 +693,12 @@ namespace PrinoVex.Recovery.Email
 
 		public string ConversationIndex
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				string l_nRetVal;
 				l_nRetVal = this.m_ConversationIndex;
 				return l_nRetVal;
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				this.m_ConversationIndex = value;
@@ -738,14 +707,12 @@ namespace PrinoVex.Recovery.Email
 
 		public string ConversationTopic
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				string l_nRetVal;
 				l_nRetVal = this.m_ConversationTopic;
 				return l_nRetVal;
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				this.m_ConversationTopic = value;
@@ -754,14 +721,12 @@ namespace PrinoVex.Recovery.Email
 
 		public DateTime CreationTime
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				DateTime l_nRetVal;
 				l_nRetVal = this.m_CreationTime;
 				return l_nRetVal;
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				this.m_CreationTime = value;
@@ -770,14 +735,12 @@ namespace PrinoVex.Recovery.Email
 
 		public DateTime DeferredDeliveryTime
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				DateTime l_nRetVal;
 				l_nRetVal = this.m_DeferredDeliveryTime;
 				return l_nRetVal;
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				this.m_DeferredDeliveryTime = value;
@@ -786,14 +749,12 @@ namespace PrinoVex.Recovery.Email
 
 		public bool DeleteAfterSubmit
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				bool l_nRetVal;
 				l_nRetVal = this.m_DeleteAfterSubmit;
 				return l_nRetVal;
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				this.m_DeleteAfterSubmit = value;
@@ -802,14 +763,12 @@ namespace PrinoVex.Recovery.Email
 
 		public bool DocPosted
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				bool l_nRetVal;
 				l_nRetVal = this.m_DocPosted;
 				return l_nRetVal;
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				this.m_DocPosted = value;
@@ -818,14 +777,12 @@ namespace PrinoVex.Recovery.Email
 
 		public bool DocPrinted
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				bool l_nRetVal;
 				l_nRetVal = this.m_DocPrinted;
 				return l_nRetVal;
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				this.m_DocPrinted = value;
@@ -834,14 +791,12 @@ namespace PrinoVex.Recovery.Email
 
 		public bool DocRouted
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				bool l_nRetVal;
 				l_nRetVal = this.m_DocRouted;
 				return l_nRetVal;
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				this.m_DocRouted = value;
@@ -850,14 +805,12 @@ namespace PrinoVex.Recovery.Email
 
 		public bool DocSaved
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				bool l_nRetVal;
 				l_nRetVal = this.m_DocSaved;
 				return l_nRetVal;
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				this.m_DocSaved = value;
@@ -866,14 +819,12 @@ namespace PrinoVex.Recovery.Email
 
 		public bool DownloadPictures
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				bool l_nRetVal;
 				l_nRetVal = this.m_DownloadPictures;
 				return l_nRetVal;
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				this.m_DownloadPictures = value;
@@ -882,14 +833,12 @@ namespace PrinoVex.Recovery.Email
 
 		public int Duration
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				int l_nRetVal;
 				l_nRetVal = this.m_Duration;
 				return l_nRetVal;
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				this.m_Duration = value;
@@ -898,14 +847,12 @@ namespace PrinoVex.Recovery.Email
 
 		public DateTime End
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				DateTime l_nRetVal;
 				l_nRetVal = this.m_End;
 				return l_nRetVal;
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				this.m_End = value;
@@ -914,14 +861,12 @@ namespace PrinoVex.Recovery.Email
 
 		public string EntryID
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				string l_nRetVal;
 				l_nRetVal = this.m_EntryID;
 				return l_nRetVal;
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				this.m_EntryID = value;
@@ -930,14 +875,12 @@ namespace PrinoVex.Recovery.Email
 
 		public DateTime ExpiryTime
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				DateTime l_nRetVal;
 				l_nRetVal = this.m_ExpiryTime;
 				return l_nRetVal;
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				this.m_ExpiryTime = value;
@@ -946,14 +889,12 @@ namespace PrinoVex.Recovery.Email
 
 		public int Flags
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				int l_nRetVal;
 				l_nRetVal = this.m_Flags;
 				return l_nRetVal;
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				this.m_Flags = value;
@@ -962,14 +903,12 @@ namespace PrinoVex.Recovery.Email
 
 		public DateTime FlagDueBy
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				DateTime l_nRetVal;
 				l_nRetVal = this.m_FlagDueBy;
 				return l_nRetVal;
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				this.m_FlagDueBy = value;
@@ -978,14 +917,12 @@ namespace PrinoVex.Recovery.Email
 
 		public int FlagIcon
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				int l_nRetVal;
 				l_nRetVal = this.m_FlagIcon;
 				return l_nRetVal;
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				this.m_FlagIcon = value;
@@ -994,14 +931,12 @@ namespace PrinoVex.Recovery.Email
 
 		public string FlagRequest
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				string l_nRetVal;
 				l_nRetVal = this.m_FlagRequest;
 				return l_nRetVal;
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				this.m_FlagRequest = value;
@@ -1010,14 +945,12 @@ namespace PrinoVex.Recovery.Email
 
 		public int FlagStatus
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				int l_nRetVal;
 				l_nRetVal = this.m_FlagStatus;
 				return l_nRetVal;
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				this.m_FlagStatus = value;
@@ -1026,14 +959,12 @@ namespace PrinoVex.Recovery.Email
 
 		public bool HidePaperClip
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				bool l_nRetVal;
 				l_nRetVal = this.m_HidePaperClip;
 				return l_nRetVal;
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				this.m_HidePaperClip = value;
@@ -1042,14 +973,12 @@ namespace PrinoVex.Recovery.Email
 
 		public string HTMLBody
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				string l_nRetVal;
 				l_nRetVal = this.m_HTMLBody;
 				return l_nRetVal;
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				this.m_HTMLBody = value;
@@ -1058,14 +987,12 @@ namespace PrinoVex.Recovery.Email
 
 		public int Importance
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				int l_nRetVal;
 				l_nRetVal = this.m_Importance;
 				return l_nRetVal;
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				this.m_Importance = value;
@@ -1074,14 +1001,12 @@ namespace PrinoVex.Recovery.Email
 
 		public int InternetCodepage
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				int l_nRetVal;
 				l_nRetVal = this.m_InternetCodepage;
 				return l_nRetVal;
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				this.m_InternetCodepage = value;
@@ -1090,14 +1015,12 @@ namespace PrinoVex.Recovery.Email
 
 		public DateTime LastModificationTime
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				DateTime l_nRetVal;
 				l_nRetVal = this.m_LastModificationTime;
 				return l_nRetVal;
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				this.m_LastModificationTime = value;
@@ -1110,14 +1033,12 @@ namespace PrinoVex.Recovery.Email
 		/// </summary>
 		public string MessageClass
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				string l_nRetVal;
 				l_nRetVal = this.m_IPMClass;
 				return l_nRetVal;
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				this.m_IPMClass = value;
@@ -1126,14 +1047,12 @@ namespace PrinoVex.Recovery.Email
 
 		public string Mileage
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				string l_nRetVal;
 				l_nRetVal = this.m_Mileage;
 				return l_nRetVal;
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				this.m_Mileage = value;
@@ -1142,14 +1061,12 @@ namespace PrinoVex.Recovery.Email
 
 		public bool Modified
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				bool l_nRetVal;
 				l_nRetVal = this.m_Modified;
 				return l_nRetVal;
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				this.m_Modified = value;
@@ -1158,14 +1075,12 @@ namespace PrinoVex.Recovery.Email
 
 		public bool NoAging
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				bool l_nRetVal;
 				l_nRetVal = this.m_NoAging;
 				return l_nRetVal;
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				this.m_NoAging = value;
@@ -1174,14 +1089,12 @@ namespace PrinoVex.Recovery.Email
 
 		public bool OriginatorDeliveryReportRequested
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				bool l_nRetVal;
 				l_nRetVal = this.m_OriginatorDeliveryReportRequested;
 				return l_nRetVal;
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				this.m_OriginatorDeliveryReportRequested = value;
@@ -1190,14 +1103,12 @@ namespace PrinoVex.Recovery.Email
 
 		public int OutlookInternalVersion
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				int l_nRetVal;
 				l_nRetVal = this.m_OutlookInternalVersion;
 				return l_nRetVal;
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				this.m_OutlookInternalVersion = value;
@@ -1206,14 +1117,12 @@ namespace PrinoVex.Recovery.Email
 
 		public string OutlookVersion
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				string l_nRetVal;
 				l_nRetVal = this.m_OutlookVersion;
 				return l_nRetVal;
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				this.m_OutlookVersion = value;
@@ -1222,14 +1131,12 @@ namespace PrinoVex.Recovery.Email
 
 		public bool Read
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				bool l_nRetVal;
 				l_nRetVal = this.m_Read;
 				return l_nRetVal;
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				this.m_Read = value;
@@ -1238,14 +1145,12 @@ namespace PrinoVex.Recovery.Email
 
 		public bool ReadReceiptRequested
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				bool l_nRetVal;
 				l_nRetVal = this.m_ReadReceiptRequested;
 				return l_nRetVal;
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				this.m_ReadReceiptRequested = value;
@@ -1254,14 +1159,12 @@ namespace PrinoVex.Recovery.Email
 
 		public string ReceivedByEntryID
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				string l_nRetVal;
 				l_nRetVal = this.m_ReceivedByEntryID;
 				return l_nRetVal;
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				this.m_ReceivedByEntryID = value;
@@ -1270,14 +1173,12 @@ namespace PrinoVex.Recovery.Email
 
 		public string ReceivedByName
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				string l_nRetVal;
 				l_nRetVal = this.m_ReceivedByName;
 				return l_nRetVal;
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				this.m_ReceivedByName = value;
@@ -1286,14 +1187,12 @@ namespace PrinoVex.Recovery.Email
 
 		public string ReceivedOnBehalfOfEntryID
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				string l_nRetVal;
 				l_nRetVal = this.m_ReceivedOnBehalfOfEntryID;
 				return l_nRetVal;
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				this.m_ReceivedOnBehalfOfEntryID = value;
@@ -1302,14 +1201,12 @@ namespace PrinoVex.Recovery.Email
 
 		public string ReceivedOnBehalfOfName
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				string l_nRetVal;
 				l_nRetVal = this.m_ReceivedOnBehalfOfName;
 				return l_nRetVal;
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				this.m_ReceivedOnBehalfOfName = value;
@@ -1318,14 +1215,12 @@ namespace PrinoVex.Recovery.Email
 
 		public DateTime ReceivedTime
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				DateTime l_nRetVal;
 				l_nRetVal = this.m_ReceivedTime;
 				return l_nRetVal;
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				this.m_ReceivedTime = value;
@@ -1334,14 +1229,12 @@ namespace PrinoVex.Recovery.Email
 
 		public bool RecipientReassignmentProhibited
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				bool l_nRetVal;
 				l_nRetVal = this.m_RecipientReassignmentProhibited;
 				return l_nRetVal;
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				this.m_RecipientReassignmentProhibited = value;
@@ -1350,14 +1243,12 @@ namespace PrinoVex.Recovery.Email
 
 		public bool ReminderOverrideDefault
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				bool l_nRetVal;
 				l_nRetVal = this.m_ReminderOverrideDefault;
 				return l_nRetVal;
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				this.m_ReminderOverrideDefault = value;
@@ -1366,14 +1257,12 @@ namespace PrinoVex.Recovery.Email
 
 		public bool ReminderPlaySound
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				bool l_nRetVal;
 				l_nRetVal = this.m_ReminderPlaySound;
 				return l_nRetVal;
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				this.m_ReminderPlaySound = value;
@@ -1382,14 +1271,12 @@ namespace PrinoVex.Recovery.Email
 
 		public bool ReminderSet
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				bool l_nRetVal;
 				l_nRetVal = this.m_ReminderSet;
 				return l_nRetVal;
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				this.m_ReminderSet = value;
@@ -1398,14 +1285,12 @@ namespace PrinoVex.Recovery.Email
 
 		public string ReminderSoundFile
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				string l_nRetVal;
 				l_nRetVal = this.m_ReminderSoundFile;
 				return l_nRetVal;
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				this.m_ReminderSoundFile = value;
@@ -1414,14 +1299,12 @@ namespace PrinoVex.Recovery.Email
 
 		public DateTime ReminderTime
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				DateTime l_nRetVal;
 				l_nRetVal = this.m_ReminderTime;
 				return l_nRetVal;
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				this.m_ReminderTime = value;
@@ -1430,14 +1313,12 @@ namespace PrinoVex.Recovery.Email
 
 		public string ReplyRecipientNames
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				string l_nRetVal;
 				l_nRetVal = this.m_ReplyRecipientNames;
 				return l_nRetVal;
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				this.m_ReplyRecipientNames = value;
@@ -1446,14 +1327,12 @@ namespace PrinoVex.Recovery.Email
 
 		public string RTFBody
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				string l_nRetVal;
 				l_nRetVal = this.m_RTFBody;
 				return l_nRetVal;
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				this.m_RTFBody = value;
@@ -1462,14 +1341,12 @@ namespace PrinoVex.Recovery.Email
 
 		public string SenderEmailAddress
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				string l_nRetVal;
 				l_nRetVal = this.m_SenderEmailAddress;
 				return l_nRetVal;
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				this.m_SenderEmailAddress = value;
@@ -1478,14 +1355,12 @@ namespace PrinoVex.Recovery.Email
 
 		public string SenderEmailType
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				string l_nRetVal;
 				l_nRetVal = this.m_SenderEmailType;
 				return l_nRetVal;
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				this.m_SenderEmailType = value;
@@ -1494,14 +1369,12 @@ namespace PrinoVex.Recovery.Email
 
 		public string SenderEntryID
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				string l_nRetVal;
 				l_nRetVal = this.m_SenderEntryID;
 				return l_nRetVal;
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				this.m_SenderEntryID = value;
@@ -1510,14 +1383,12 @@ namespace PrinoVex.Recovery.Email
 
 		public string SenderName
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				string l_nRetVal;
 				l_nRetVal = this.m_SenderName;
 				return l_nRetVal;
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				this.m_SenderName = value;
@@ -1526,14 +1397,12 @@ namespace PrinoVex.Recovery.Email
 
 		public int Sensitivity
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				int l_nRetVal;
 				l_nRetVal = this.m_Sensitivity;
 				return l_nRetVal;
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				this.m_Sensitivity = value;
@@ -1542,14 +1411,12 @@ namespace PrinoVex.Recovery.Email
 
 		public DateTime SentOn
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				DateTime l_nRetVal;
 				l_nRetVal = this.m_SentOn;
 				return l_nRetVal;
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				this.m_SentOn = value;
@@ -1558,14 +1425,12 @@ namespace PrinoVex.Recovery.Email
 
 		public string SentOnBehalfOfEmailAddress
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				string l_nRetVal;
 				l_nRetVal = this.m_SentOnBehalfOfEmailAddress;
 				return l_nRetVal;
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				this.m_SentOnBehalfOfEmailAddress = value;
@@ -1574,14 +1439,12 @@ namespace PrinoVex.Recovery.Email
 
 		public string SentOnBehalfOfEmailType
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				string l_nRetVal;
 				l_nRetVal = this.m_SentOnBehalfOfEmailType;
 				return l_nRetVal;
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				this.m_SentOnBehalfOfEmailType = value;
@@ -1590,14 +1453,12 @@ namespace PrinoVex.Recovery.Email
 
 		public string SentOnBehalfOfEntryID
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				string l_nRetVal;
 				l_nRetVal = this.m_SentOnBehalfOfEntryID;
 				return l_nRetVal;
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				this.m_SentOnBehalfOfEntryID = value;
@@ -1606,14 +1467,12 @@ namespace PrinoVex.Recovery.Email
 
 		public string SentOnBehalfOfName
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				string l_nRetVal;
 				l_nRetVal = this.m_SentOnBehalfOfName;
 				return l_nRetVal;
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				this.m_SentOnBehalfOfName = value;
@@ -1622,14 +1481,12 @@ namespace PrinoVex.Recovery.Email
 
 		public int Size
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				int l_nRetVal;
 				l_nRetVal = this.m_Size;
 				return l_nRetVal;
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				this.m_Size = value;
@@ -1638,14 +1495,12 @@ namespace PrinoVex.Recovery.Email
 
 		public DateTime Start
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				DateTime l_nRetVal;
 				l_nRetVal = this.m_Start;
 				return l_nRetVal;
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				this.m_Start = value;
@@ -1654,14 +1509,12 @@ namespace PrinoVex.Recovery.Email
 
 		public string Subject
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				string l_nRetVal;
 				l_nRetVal = this.m_Subject;
 				return l_nRetVal;
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				this.m_Subject = value;
@@ -1670,14 +1523,12 @@ namespace PrinoVex.Recovery.Email
 
 		public bool Submitted
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				bool l_nRetVal;
 				l_nRetVal = this.m_Submitted;
 				return l_nRetVal;
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				this.m_Submitted = value;
@@ -1686,14 +1537,12 @@ namespace PrinoVex.Recovery.Email
 
 		public string To
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				string l_nRetVal;
 				l_nRetVal = this.m_To;
 				return l_nRetVal;
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				this.m_To = value;
@@ -1702,14 +1551,12 @@ namespace PrinoVex.Recovery.Email
 
 		public string Type
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				string l_nRetVal;
 				l_nRetVal = this.m_Type;
 				return l_nRetVal;
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				this.m_Type = value;
@@ -1718,14 +1565,12 @@ namespace PrinoVex.Recovery.Email
 
 		public bool UnRead
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				bool l_nRetVal;
 				l_nRetVal = this.m_UnRead;
 				return l_nRetVal;
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				this.m_UnRead = value;
@@ -1734,14 +1579,12 @@ namespace PrinoVex.Recovery.Email
 
 		public string VotingOptions
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				string l_nRetVal;
 				l_nRetVal = this.m_VotingOptions;
 				return l_nRetVal;
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				this.m_VotingOptions = value;
@@ -1750,14 +1593,12 @@ namespace PrinoVex.Recovery.Email
 
 		public string VotingResponse
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				string l_nRetVal;
 				l_nRetVal = this.m_VotingResponse;
 				return l_nRetVal;
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				this.m_VotingResponse = value;
@@ -1766,14 +1607,12 @@ namespace PrinoVex.Recovery.Email
 
 		public int ReminderMinutesBeforeStart
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				int l_nRetVal;
 				l_nRetVal = this.m_ReminderMinutesBeforeStart;
 				return l_nRetVal;
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				this.m_ReminderMinutesBeforeStart = value;
@@ -1782,14 +1621,12 @@ namespace PrinoVex.Recovery.Email
 
 		public bool Private
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				bool l_nRetVal;
 				l_nRetVal = this.m_Private;
 				return l_nRetVal;
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				this.m_Private = value;
@@ -1798,14 +1635,12 @@ namespace PrinoVex.Recovery.Email
 
 		public DateTime CommonStart
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				DateTime l_nRetVal;
 				l_nRetVal = this.m_CommonStart;
 				return l_nRetVal;
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				this.m_CommonStart = value;
@@ -1814,14 +1649,12 @@ namespace PrinoVex.Recovery.Email
 
 		public DateTime CommonEnd
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				DateTime l_nRetVal;
 				l_nRetVal = this.m_CommonEnd;
 				return l_nRetVal;
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				this.m_CommonEnd = value;
@@ -1830,14 +1663,12 @@ namespace PrinoVex.Recovery.Email
 
 		public int TaskMode
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				int l_nRetVal;
 				l_nRetVal = this.m_TaskMode;
 				return l_nRetVal;
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				this.m_TaskMode = value;
@@ -1846,14 +1677,12 @@ namespace PrinoVex.Recovery.Email
 
 		public string TypeDescription
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				string l_nRetVal;
 				l_nRetVal = this.m_TypeDescription;
 				return l_nRetVal;
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				this.m_TypeDescription = value;
@@ -1862,14 +1691,12 @@ namespace PrinoVex.Recovery.Email
 
 		public int LogFlags
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				int l_nRetVal;
 				l_nRetVal = this.m_LogFlags;
 				return l_nRetVal;
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				this.m_LogFlags = value;
@@ -1878,14 +1705,12 @@ namespace PrinoVex.Recovery.Email
 
 		public int Priority
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				int l_nRetVal;
 				l_nRetVal = this.m_Priority;
 				return l_nRetVal;
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				this.m_Priority = value;

@@ -1,6 +1,5 @@
 using System;
 using System.Data;
-using System.Runtime.CompilerServices;
 using System.Text;
 
 namespace PrinoVex.Recovery.Email
@@ -221,18 +220,15 @@ namespace PrinoVex.Recovery.Email
 
 
         /// <summary>
-        /// Every property below is a plain field wrapper with no validation. The NoInlining
-        /// attribute keeps each accessor as a real call.
+        /// Every property below is a plain field wrapper with no validation.
         /// </summary>
         public int _Reserved4
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 int result = m__Reserved4;
                 return result;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 m__Reserved4 = value;
@@ -241,13 +237,11 @@ namespace PrinoVex.Recovery.Email
 
         public int _Reserved5
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 int result = m__Reserved5;
                 return result;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 m__Reserved5 = value;
@@ -256,13 +250,11 @@ namespace PrinoVex.Recovery.Email
 
         public bool AlternateRecipientAllowed
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 bool result = m_AlternateRecipientAllowed;
                 return result;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 m_AlternateRecipientAllowed = value;
@@ -271,13 +263,11 @@ namespace PrinoVex.Recovery.Email
         
         public bool AutoForwarded
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 bool result = m_AutoForwarded;
                 return result;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 m_AutoForwarded = value;
@@ -286,13 +276,11 @@ namespace PrinoVex.Recovery.Email
         
         public string BCC
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 string result = m_BCC;
                 return result;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 m_BCC = value;
@@ -300,13 +288,11 @@ namespace PrinoVex.Recovery.Email
         }
         public string BillingInformation
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 string result = m_BillingInformation;
                 return result;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 m_BillingInformation = value;
@@ -314,13 +300,11 @@ namespace PrinoVex.Recovery.Email
         }
         public string Body
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 string result = m_Body;
                 return result;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 m_Body = value;
@@ -328,13 +312,11 @@ namespace PrinoVex.Recovery.Email
         }
         public int BodyFormat
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 int result = m_BodyFormat;
                 return result;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 m_BodyFormat = value;
@@ -342,13 +324,11 @@ namespace PrinoVex.Recovery.Email
         }
         public string Categories
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 string result = m_Categories;
                 return result;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 m_Categories = value;
@@ -356,13 +336,11 @@ namespace PrinoVex.Recovery.Email
         }
         public string CC
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 string result = m_CC;
                 return result;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 m_CC = value;
@@ -373,13 +351,11 @@ namespace PrinoVex.Recovery.Email
         /// </summary>
         public int Color
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 int result = m_Color;
                 return result;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 m_Color = value;
@@ -387,13 +363,11 @@ namespace PrinoVex.Recovery.Email
         }
         public string Companies
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 string result = m_Companies;
                 return result;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 m_Companies = value;
@@ -401,13 +375,11 @@ namespace PrinoVex.Recovery.Email
         }
         public string Contacts
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 string result = m_Contacts;
                 return result;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 m_Contacts = value;
@@ -415,13 +387,11 @@ namespace PrinoVex.Recovery.Email
         }
         public string ConversationIndex
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 string result = m_ConversationIndex;
                 return result;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 m_ConversationIndex = value;
@@ -429,13 +399,11 @@ namespace PrinoVex.Recovery.Email
         }
         public string ConversationTopic
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 string result = m_ConversationTopic;
                 return result;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 m_ConversationTopic = value;
@@ -446,13 +414,11 @@ namespace PrinoVex.Recovery.Email
         /// </summary>
         public DateTime CreationTime
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 DateTime result = m_CreationTime;
                 return result;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 m_CreationTime = value;
@@ -460,13 +426,11 @@ namespace PrinoVex.Recovery.Email
         }
         public DateTime DeferredDeliveryTime
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 DateTime result = m_DeferredDeliveryTime;
                 return result;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 m_DeferredDeliveryTime = value;
@@ -474,13 +438,11 @@ namespace PrinoVex.Recovery.Email
         }
         public bool DeleteAfterSubmit
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 bool result = m_DeleteAfterSubmit;
                 return result;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 m_DeleteAfterSubmit = value;
@@ -488,13 +450,11 @@ namespace PrinoVex.Recovery.Email
         }
         public bool DownloadPictures
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 bool result = m_DownloadPictures;
                 return result;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 m_DownloadPictures = value;
@@ -502,13 +462,11 @@ namespace PrinoVex.Recovery.Email
         }
         public string EntryID
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 string result = m_EntryID;
                 return result;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 m_EntryID = value;
@@ -516,13 +474,11 @@ namespace PrinoVex.Recovery.Email
         }
         public DateTime ExpiryTime
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 DateTime result = m_ExpiryTime;
                 return result;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 m_ExpiryTime = value;
@@ -534,13 +490,11 @@ namespace PrinoVex.Recovery.Email
         /// </summary>
         public int Flags
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 int result = m_Flags;
                 return result;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 m_Flags = value;
@@ -548,13 +502,11 @@ namespace PrinoVex.Recovery.Email
         }
         public DateTime FlagDueBy
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 DateTime result = m_FlagDueBy;
                 return result;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 m_FlagDueBy = value;
@@ -562,13 +514,11 @@ namespace PrinoVex.Recovery.Email
         }
         public int FlagIcon
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 int result = m_FlagIcon;
                 return result;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 m_FlagIcon = value;
@@ -576,13 +526,11 @@ namespace PrinoVex.Recovery.Email
         }
         public string FlagRequest
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 string result = m_FlagRequest;
                 return result;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 m_FlagRequest = value;
@@ -590,13 +538,11 @@ namespace PrinoVex.Recovery.Email
         }
         public int FlagStatus
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 int result = m_FlagStatus;
                 return result;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 m_FlagStatus = value;
@@ -604,13 +550,11 @@ namespace PrinoVex.Recovery.Email
         }
         public int Height
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 int result = m_Height;
                 return result;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 m_Height = value;
@@ -618,13 +562,11 @@ namespace PrinoVex.Recovery.Email
         }
         public bool HidePaperClip
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 bool result = m_HidePaperClip;
                 return result;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 m_HidePaperClip = value;
@@ -636,13 +578,11 @@ namespace PrinoVex.Recovery.Email
         /// </summary>
         public string HTMLBody
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 string result = m_HTMLBody;
                 return result;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 m_HTMLBody = value;
@@ -650,13 +590,11 @@ namespace PrinoVex.Recovery.Email
         }
         public int Importance
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 int result = m_Importance;
                 return result;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 m_Importance = value;
@@ -664,13 +602,11 @@ namespace PrinoVex.Recovery.Email
         }
         public int InternetCodepage
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 int result = m_InternetCodepage;
                 return result;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 m_InternetCodepage = value;
@@ -681,13 +617,11 @@ namespace PrinoVex.Recovery.Email
         /// </summary>
         public DateTime LastModificationTime
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 DateTime result = m_LastModificationTime;
                 return result;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 m_LastModificationTime = value;
@@ -695,13 +629,11 @@ namespace PrinoVex.Recovery.Email
         }
         public int Left
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 int result = m_Left;
                 return result;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 m_Left = value;
@@ -713,13 +645,11 @@ namespace PrinoVex.Recovery.Email
         /// </summary>
         public string MessageClass
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 string result = m_IPMClass;
                 return result;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 m_IPMClass = value;
@@ -727,13 +657,11 @@ namespace PrinoVex.Recovery.Email
         }
         public string Mileage
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 string result = m_Mileage;
                 return result;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 m_Mileage = value;
@@ -741,13 +669,11 @@ namespace PrinoVex.Recovery.Email
         }
         public bool Modified
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 bool result = m_Modified;
                 return result;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 m_Modified = value;
@@ -755,13 +681,11 @@ namespace PrinoVex.Recovery.Email
         }
         public bool NoAging
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 bool result = m_NoAging;
                 return result;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 m_NoAging = value;
@@ -769,13 +693,11 @@ namespace PrinoVex.Recovery.Email
         }
         public bool OriginatorDeliveryReportRequested
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 bool result = m_OriginatorDeliveryReportRequested;
                 return result;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 m_OriginatorDeliveryReportRequested = value;
@@ -783,13 +705,11 @@ namespace PrinoVex.Recovery.Email
         }
         public int OutlookInternalVersion
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 int result = m_OutlookInternalVersion;
                 return result;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 m_OutlookInternalVersion = value;
@@ -797,13 +717,11 @@ namespace PrinoVex.Recovery.Email
         }
         public string OutlookVersion
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 string result = m_OutlookVersion;
                 return result;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 m_OutlookVersion = value;
@@ -815,13 +733,11 @@ namespace PrinoVex.Recovery.Email
         /// </summary>
         public bool Read
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 bool result = m_Read;
                 return result;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 m_Read = value;
@@ -829,13 +745,11 @@ namespace PrinoVex.Recovery.Email
         }
         public bool ReadReceiptRequested
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 bool result = m_ReadReceiptRequested;
                 return result;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 m_ReadReceiptRequested = value;
@@ -843,13 +757,11 @@ namespace PrinoVex.Recovery.Email
         }
         public string ReceivedByEntryID
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 string result = m_ReceivedByEntryID;
                 return result;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 m_ReceivedByEntryID = value;
@@ -857,13 +769,11 @@ namespace PrinoVex.Recovery.Email
         }
         public string ReceivedByName
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 string result = m_ReceivedByName;
                 return result;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 m_ReceivedByName = value;
@@ -871,13 +781,11 @@ namespace PrinoVex.Recovery.Email
         }
         public string ReceivedOnBehalfOfEntryID
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 string result = m_ReceivedOnBehalfOfEntryID;
                 return result;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 m_ReceivedOnBehalfOfEntryID = value;
@@ -885,13 +793,11 @@ namespace PrinoVex.Recovery.Email
         }
         public string ReceivedOnBehalfOfName
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 string result = m_ReceivedOnBehalfOfName;
                 return result;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 m_ReceivedOnBehalfOfName = value;
@@ -899,13 +805,11 @@ namespace PrinoVex.Recovery.Email
         }
         public DateTime ReceivedTime
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 DateTime result = m_ReceivedTime;
                 return result;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 m_ReceivedTime = value;
@@ -913,13 +817,11 @@ namespace PrinoVex.Recovery.Email
         }
         public bool RecipientReassignmentProhibited
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 bool result = m_RecipientReassignmentProhibited;
                 return result;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 m_RecipientReassignmentProhibited = value;
@@ -927,13 +829,11 @@ namespace PrinoVex.Recovery.Email
         }
         public bool ReminderOverrideDefault
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 bool result = m_ReminderOverrideDefault;
                 return result;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 m_ReminderOverrideDefault = value;
@@ -941,13 +841,11 @@ namespace PrinoVex.Recovery.Email
         }
         public bool ReminderPlaySound
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 bool result = m_ReminderPlaySound;
                 return result;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 m_ReminderPlaySound = value;
@@ -955,13 +853,11 @@ namespace PrinoVex.Recovery.Email
         }
         public bool ReminderSet
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 bool result = m_ReminderSet;
                 return result;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 m_ReminderSet = value;
@@ -969,13 +865,11 @@ namespace PrinoVex.Recovery.Email
         }
         public string ReminderSoundFile
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 string result = m_ReminderSoundFile;
                 return result;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 m_ReminderSoundFile = value;
@@ -983,13 +877,11 @@ namespace PrinoVex.Recovery.Email
         }
         public DateTime ReminderTime
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 DateTime result = m_ReminderTime;
                 return result;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 m_ReminderTime = value;
@@ -997,13 +889,11 @@ namespace PrinoVex.Recovery.Email
         }
         public string ReplyRecipientNames
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 string result = m_ReplyRecipientNames;
                 return result;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 m_ReplyRecipientNames = value;
@@ -1015,13 +905,11 @@ namespace PrinoVex.Recovery.Email
         /// </summary>
         public string RTFBody
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 string result = m_RTFBody;
                 return result;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 m_RTFBody = value;
@@ -1030,13 +918,11 @@ namespace PrinoVex.Recovery.Email
 
         public string SenderEmailAddress
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 string result = m_SenderEmailAddress;
                 return result;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 m_SenderEmailAddress = value;
@@ -1044,13 +930,11 @@ namespace PrinoVex.Recovery.Email
         }
         public string SenderEmailType
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 string result = m_SenderEmailType;
                 return result;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 m_SenderEmailType = value;
@@ -1062,13 +946,11 @@ namespace PrinoVex.Recovery.Email
         /// </summary>
         public string SenderEntryID
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 string result = m_SenderEntryID;
                 return result;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 m_SenderEntryID = value;
@@ -1076,13 +958,11 @@ namespace PrinoVex.Recovery.Email
         }
         public string SenderName
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 string result = m_SenderName;
                 return result;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 m_SenderName = value;
@@ -1090,13 +970,11 @@ namespace PrinoVex.Recovery.Email
         }
         public int Sensitivity
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 int result = m_Sensitivity;
                 return result;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 m_Sensitivity = value;
@@ -1107,13 +985,11 @@ namespace PrinoVex.Recovery.Email
         /// </summary>
         public bool Sent
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 bool result = m_Sent;
                 return result;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 m_Sent = value;
@@ -1121,13 +997,11 @@ namespace PrinoVex.Recovery.Email
         }
         public DateTime SentOn
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 DateTime result = m_SentOn;
                 return result;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 m_SentOn = value;
@@ -1135,13 +1009,11 @@ namespace PrinoVex.Recovery.Email
         }
         public string SentOnBehalfOfEmailAddress
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 string result = m_SentOnBehalfOfEmailAddress;
                 return result;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 m_SentOnBehalfOfEmailAddress = value;
@@ -1149,13 +1021,11 @@ namespace PrinoVex.Recovery.Email
         }
         public string SentOnBehalfOfEmailType
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 string result = m_SentOnBehalfOfEmailType;
                 return result;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 m_SentOnBehalfOfEmailType = value;
@@ -1166,13 +1036,11 @@ namespace PrinoVex.Recovery.Email
         /// </summary>
         public string SentOnBehalfOfEntryID
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 string result = m_SentOnBehalfOfEntryID;
                 return result;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 m_SentOnBehalfOfEntryID = value;
@@ -1180,13 +1048,11 @@ namespace PrinoVex.Recovery.Email
         }
         public string SentOnBehalfOfName
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 string result = m_SentOnBehalfOfName;
                 return result;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 m_SentOnBehalfOfName = value;
@@ -1197,13 +1063,11 @@ namespace PrinoVex.Recovery.Email
         /// </summary>
         public int Size
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 int result = m_Size;
                 return result;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 m_Size = value;
@@ -1211,13 +1075,11 @@ namespace PrinoVex.Recovery.Email
         }
         public string Subject
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 string result = m_Subject;
                 return result;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 m_Subject = value;
@@ -1225,13 +1087,11 @@ namespace PrinoVex.Recovery.Email
         }
         public bool Submitted
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 bool result = m_Submitted;
                 return result;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 m_Submitted = value;
@@ -1239,13 +1099,11 @@ namespace PrinoVex.Recovery.Email
         }
         public string To
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 string result = m_To;
                 return result;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 m_To = value;
@@ -1253,13 +1111,11 @@ namespace PrinoVex.Recovery.Email
         }
         public int Top
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 int result = m_Top;
                 return result;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 m_Top = value;
@@ -1271,13 +1127,11 @@ namespace PrinoVex.Recovery.Email
         /// </summary>
         public bool UnRead
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 bool result = m_UnRead;
                 return result;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 m_UnRead = value;
@@ -1285,13 +1139,11 @@ namespace PrinoVex.Recovery.Email
         }
         public string VotingOptions
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 string result = m_VotingOptions;
                 return result;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 m_VotingOptions = value;
@@ -1299,13 +1151,11 @@ namespace PrinoVex.Recovery.Email
         }
         public string VotingResponse
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 string result = m_VotingResponse;
                 return result;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 m_VotingResponse = value;
@@ -1313,13 +1163,11 @@ namespace PrinoVex.Recovery.Email
         }
         public int Width
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 int result = m_Width;
                 return result;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 m_Width = value;
@@ -1327,13 +1175,11 @@ namespace PrinoVex.Recovery.Email
         }
         public int TaskMode
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 int result = m_TaskMode;
                 return result;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 m_TaskMode = value;
@@ -1341,13 +1187,11 @@ namespace PrinoVex.Recovery.Email
         }
         public int Priority
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 int result = m_Priority;
                 return result;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 m_Priority = value;
@@ -1355,13 +1199,11 @@ namespace PrinoVex.Recovery.Email
         }
         public bool HasAttachment
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 bool result = m_HasAttachment;
                 return result;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 m_HasAttachment = value;
@@ -1374,7 +1216,6 @@ namespace PrinoVex.Recovery.Email
         /// Builds a note from one row of column values and its attachment table. The order is
         /// fixed: defaults first, then the deleted flag, then row properties, then attachments.
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         internal NoteItem(long p_msgID, DataRow p_objDataRow, DataTable p_Attachments)
         {
             // Defaults must be set before the row is read. Any column that is absent, empty or
@@ -1413,7 +1254,6 @@ namespace PrinoVex.Recovery.Email
         /// Resets every field to a fixed default. The constructor relies on this running before the
         /// row is read, so that absent or failing columns leave predictable values.
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void initialize()
         {
             this.m__Reserved4 = 0;
@@ -1505,7 +1345,6 @@ namespace PrinoVex.Recovery.Email
             this.m_HasAttachment = false;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private bool readNoteProperties(DataRow p_objDataRow)
         {
             // Assigned only through the decoder's out parameter.
