@@ -513,9 +513,7 @@ namespace PrinoVex.Recovery.Email
 		{
 			get
 			{
-				int l_nRetVal;
-				l_nRetVal = this.m__Reserved4;
-				return l_nRetVal;
+				return this.m__Reserved4;
 			}
 			set
 			{
@@ -527,9 +525,7 @@ namespace PrinoVex.Recovery.Email
 		{
 			get
 			{
-				int l_nRetVal;
-				l_nRetVal = this.m__Reserved5;
-				return l_nRetVal;
+				return this.m__Reserved5;
 			}
 			set
 			{
@@ -541,9 +537,7 @@ namespace PrinoVex.Recovery.Email
 		{
 			get
 			{
-				bool l_nRetVal;
-				l_nRetVal = this.m_AlternateRecipientAllowed;
-				return l_nRetVal;
+				return this.m_AlternateRecipientAllowed;
 			}
 			set
 			{
@@ -555,9 +549,7 @@ namespace PrinoVex.Recovery.Email
 		{
 			get
 			{
-				bool l_nRetVal;
-				l_nRetVal = this.m_AutoForwarded;
-				return l_nRetVal;
+				return this.m_AutoForwarded;
 			}
 			set
 			{
@@ -569,9 +561,7 @@ namespace PrinoVex.Recovery.Email
 		{
 			get
 			{
-				string l_nRetVal;
-				l_nRetVal = this.m_BCC;
-				return l_nRetVal;
+				return this.m_BCC;
 			}
 			set
 			{
@@ -583,9 +573,7 @@ namespace PrinoVex.Recovery.Email
 		{
 			get
 			{
-				string l_nRetVal;
-				l_nRetVal = this.m_BillingInformation;
-				return l_nRetVal;
+				return this.m_BillingInformation;
 			}
 			set
 			{
@@ -597,9 +585,7 @@ namespace PrinoVex.Recovery.Email
 		{
 			get
 			{
-				string l_nRetVal;
-				l_nRetVal = this.m_Body;
-				return l_nRetVal;
+				return this.m_Body;
 			}
 			set
 			{
@@ -611,9 +597,7 @@ namespace PrinoVex.Recovery.Email
 		{
 			get
 			{
-				int l_nRetVal;
-				l_nRetVal = this.m_BodyFormat;
-				return l_nRetVal;
+				return this.m_BodyFormat;
 			}
 			set
 			{
@@ -625,9 +609,7 @@ namespace PrinoVex.Recovery.Email
 		{
 			get
 			{
-				string l_nRetVal;
-				l_nRetVal = this.m_Categories;
-				return l_nRetVal;
+				return this.m_Categories;
 			}
 			set
 			{
@@ -639,9 +621,7 @@ namespace PrinoVex.Recovery.Email
 		{
 			get
 			{
-				string l_nRetVal;
-				l_nRetVal = this.m_CC;
-				return l_nRetVal;
+				return this.m_CC;
 			}
 			set
 			{
@@ -653,9 +633,7 @@ namespace PrinoVex.Recovery.Email
 		{
 			get
 			{
-				string l_nRetVal;
-				l_nRetVal = this.m_Companies;
-				return l_nRetVal;
+				return this.m_Companies;
 			}
 			set
 			{
@@ -667,9 +645,7 @@ namespace PrinoVex.Recovery.Email
 		{
 			get
 			{
-				string l_nRetVal;
-				l_nRetVal = this.m_ContactNames;
-				return l_nRetVal;
+				return this.m_ContactNames;
 			}
 			set
 			{
@@ -681,9 +657,7 @@ namespace PrinoVex.Recovery.Email
 		{
 			get
 			{
-				string l_nRetVal;
-				l_nRetVal = this.m_Contacts;
-				return l_nRetVal;
+				return this.m_Contacts;
 			}
 			set
 			{
@@ -695,9 +669,7 @@ namespace PrinoVex.Recovery.Email
 		{
 			get
 			{
-				string l_nRetVal;
-				l_nRetVal = this.m_ConversationIndex;
-				return l_nRetVal;
+				return this.m_ConversationIndex;
 			}
 			set
 			{
@@ -709,9 +681,7 @@ namespace PrinoVex.Recovery.Email
 		{
 			get
 			{
-				string l_nRetVal;
-				l_nRetVal = this.m_ConversationTopic;
-				return l_nRetVal;
+				return this.m_ConversationTopic;
 			}
 			set
 			{
@@ -723,9 +693,7 @@ namespace PrinoVex.Recovery.Email
 		{
 			get
 			{
-				DateTime l_nRetVal;
-				l_nRetVal = this.m_CreationTime;
-				return l_nRetVal;
+				return this.m_CreationTime;
 			}
 			set
 			{
@@ -737,9 +705,7 @@ namespace PrinoVex.Recovery.Email
 		{
 			get
 			{
-				DateTime l_nRetVal;
-				l_nRetVal = this.m_DeferredDeliveryTime;
-				return l_nRetVal;
+				return this.m_DeferredDeliveryTime;
 			}
 			set
 			{
@@ -751,9 +717,7 @@ namespace PrinoVex.Recovery.Email
 		{
 			get
 			{
-				bool l_nRetVal;
-				l_nRetVal = this.m_DeleteAfterSubmit;
-				return l_nRetVal;
+				return this.m_DeleteAfterSubmit;
 			}
 			set
 			{
@@ -765,9 +729,7 @@ namespace PrinoVex.Recovery.Email
 		{
 			get
 			{
-				bool l_nRetVal;
-				l_nRetVal = this.m_DocPosted;
-				return l_nRetVal;
+				return this.m_DocPosted;
 			}
 			set
 			{
@@ -779,9 +741,7 @@ namespace PrinoVex.Recovery.Email
 		{
 			get
 			{
-				bool l_nRetVal;
-				l_nRetVal = this.m_DocPrinted;
-				return l_nRetVal;
+				return this.m_DocPrinted;
 			}
 			set
 			{
@@ -793,9 +753,7 @@ namespace PrinoVex.Recovery.Email
 		{
 			get
 			{
-				bool l_nRetVal;
-				l_nRetVal = this.m_DocRouted;
-				return l_nRetVal;
+				return this.m_DocRouted;
 			}
 			set
 			{
@@ -807,9 +765,7 @@ namespace PrinoVex.Recovery.Email
 		{
 			get
 			{
-				bool l_nRetVal;
-				l_nRetVal = this.m_DocSaved;
-				return l_nRetVal;
+				return this.m_DocSaved;
 			}
 			set
 			{
@@ -821,9 +777,7 @@ namespace PrinoVex.Recovery.Email
 		{
 			get
 			{
-				bool l_nRetVal;
-				l_nRetVal = this.m_DownloadPictures;
-				return l_nRetVal;
+				return this.m_DownloadPictures;
 			}
 			set
 			{
@@ -835,9 +789,7 @@ namespace PrinoVex.Recovery.Email
 		{
 			get
 			{
-				int l_nRetVal;
-				l_nRetVal = this.m_Duration;
-				return l_nRetVal;
+				return this.m_Duration;
 			}
 			set
 			{
@@ -849,9 +801,7 @@ namespace PrinoVex.Recovery.Email
 		{
 			get
 			{
-				DateTime l_nRetVal;
-				l_nRetVal = this.m_End;
-				return l_nRetVal;
+				return this.m_End;
 			}
 			set
 			{
@@ -863,9 +813,7 @@ namespace PrinoVex.Recovery.Email
 		{
 			get
 			{
-				string l_nRetVal;
-				l_nRetVal = this.m_EntryID;
-				return l_nRetVal;
+				return this.m_EntryID;
 			}
 			set
 			{
@@ -877,9 +825,7 @@ namespace PrinoVex.Recovery.Email
 		{
 			get
 			{
-				DateTime l_nRetVal;
-				l_nRetVal = this.m_ExpiryTime;
-				return l_nRetVal;
+				return this.m_ExpiryTime;
 			}
 			set
 			{
@@ -891,9 +837,7 @@ namespace PrinoVex.Recovery.Email
 		{
 			get
 			{
-				int l_nRetVal;
-				l_nRetVal = this.m_Flags;
-				return l_nRetVal;
+				return this.m_Flags;
 			}
 			set
 			{
@@ -905,9 +849,7 @@ namespace PrinoVex.Recovery.Email
 		{
 			get
 			{
-				DateTime l_nRetVal;
-				l_nRetVal = this.m_FlagDueBy;
-				return l_nRetVal;
+				return this.m_FlagDueBy;
 			}
 			set
 			{
@@ -919,9 +861,7 @@ namespace PrinoVex.Recovery.Email
 		{
 			get
 			{
-				int l_nRetVal;
-				l_nRetVal = this.m_FlagIcon;
-				return l_nRetVal;
+				return this.m_FlagIcon;
 			}
 			set
 			{
@@ -933,9 +873,7 @@ namespace PrinoVex.Recovery.Email
 		{
 			get
 			{
-				string l_nRetVal;
-				l_nRetVal = this.m_FlagRequest;
-				return l_nRetVal;
+				return this.m_FlagRequest;
 			}
 			set
 			{
@@ -947,9 +885,7 @@ namespace PrinoVex.Recovery.Email
 		{
 			get
 			{
-				int l_nRetVal;
-				l_nRetVal = this.m_FlagStatus;
-				return l_nRetVal;
+				return this.m_FlagStatus;
 			}
 			set
 			{
@@ -961,9 +897,7 @@ namespace PrinoVex.Recovery.Email
 		{
 			get
 			{
-				bool l_nRetVal;
-				l_nRetVal = this.m_HidePaperClip;
-				return l_nRetVal;
+				return this.m_HidePaperClip;
 			}
 			set
 			{
@@ -975,9 +909,7 @@ namespace PrinoVex.Recovery.Email
 		{
 			get
 			{
-				string l_nRetVal;
-				l_nRetVal = this.m_HTMLBody;
-				return l_nRetVal;
+				return this.m_HTMLBody;
 			}
 			set
 			{
@@ -989,9 +921,7 @@ namespace PrinoVex.Recovery.Email
 		{
 			get
 			{
-				int l_nRetVal;
-				l_nRetVal = this.m_Importance;
-				return l_nRetVal;
+				return this.m_Importance;
 			}
 			set
 			{
@@ -1003,9 +933,7 @@ namespace PrinoVex.Recovery.Email
 		{
 			get
 			{
-				int l_nRetVal;
-				l_nRetVal = this.m_InternetCodepage;
-				return l_nRetVal;
+				return this.m_InternetCodepage;
 			}
 			set
 			{
@@ -1017,9 +945,7 @@ namespace PrinoVex.Recovery.Email
 		{
 			get
 			{
-				DateTime l_nRetVal;
-				l_nRetVal = this.m_LastModificationTime;
-				return l_nRetVal;
+				return this.m_LastModificationTime;
 			}
 			set
 			{
@@ -1035,9 +961,7 @@ namespace PrinoVex.Recovery.Email
 		{
 			get
 			{
-				string l_nRetVal;
-				l_nRetVal = this.m_IPMClass;
-				return l_nRetVal;
+				return this.m_IPMClass;
 			}
 			set
 			{
@@ -1049,9 +973,7 @@ namespace PrinoVex.Recovery.Email
 		{
 			get
 			{
-				string l_nRetVal;
-				l_nRetVal = this.m_Mileage;
-				return l_nRetVal;
+				return this.m_Mileage;
 			}
 			set
 			{
@@ -1063,9 +985,7 @@ namespace PrinoVex.Recovery.Email
 		{
 			get
 			{
-				bool l_nRetVal;
-				l_nRetVal = this.m_Modified;
-				return l_nRetVal;
+				return this.m_Modified;
 			}
 			set
 			{
@@ -1077,9 +997,7 @@ namespace PrinoVex.Recovery.Email
 		{
 			get
 			{
-				bool l_nRetVal;
-				l_nRetVal = this.m_NoAging;
-				return l_nRetVal;
+				return this.m_NoAging;
 			}
 			set
 			{
@@ -1091,9 +1009,7 @@ namespace PrinoVex.Recovery.Email
 		{
 			get
 			{
-				bool l_nRetVal;
-				l_nRetVal = this.m_OriginatorDeliveryReportRequested;
-				return l_nRetVal;
+				return this.m_OriginatorDeliveryReportRequested;
 			}
 			set
 			{
@@ -1105,9 +1021,7 @@ namespace PrinoVex.Recovery.Email
 		{
 			get
 			{
-				int l_nRetVal;
-				l_nRetVal = this.m_OutlookInternalVersion;
-				return l_nRetVal;
+				return this.m_OutlookInternalVersion;
 			}
 			set
 			{
@@ -1119,9 +1033,7 @@ namespace PrinoVex.Recovery.Email
 		{
 			get
 			{
-				string l_nRetVal;
-				l_nRetVal = this.m_OutlookVersion;
-				return l_nRetVal;
+				return this.m_OutlookVersion;
 			}
 			set
 			{
@@ -1133,9 +1045,7 @@ namespace PrinoVex.Recovery.Email
 		{
 			get
 			{
-				bool l_nRetVal;
-				l_nRetVal = this.m_Read;
-				return l_nRetVal;
+				return this.m_Read;
 			}
 			set
 			{
@@ -1147,9 +1057,7 @@ namespace PrinoVex.Recovery.Email
 		{
 			get
 			{
-				bool l_nRetVal;
-				l_nRetVal = this.m_ReadReceiptRequested;
-				return l_nRetVal;
+				return this.m_ReadReceiptRequested;
 			}
 			set
 			{
@@ -1161,9 +1069,7 @@ namespace PrinoVex.Recovery.Email
 		{
 			get
 			{
-				string l_nRetVal;
-				l_nRetVal = this.m_ReceivedByEntryID;
-				return l_nRetVal;
+				return this.m_ReceivedByEntryID;
 			}
 			set
 			{
@@ -1175,9 +1081,7 @@ namespace PrinoVex.Recovery.Email
 		{
 			get
 			{
-				string l_nRetVal;
-				l_nRetVal = this.m_ReceivedByName;
-				return l_nRetVal;
+				return this.m_ReceivedByName;
 			}
 			set
 			{
@@ -1189,9 +1093,7 @@ namespace PrinoVex.Recovery.Email
 		{
 			get
 			{
-				string l_nRetVal;
-				l_nRetVal = this.m_ReceivedOnBehalfOfEntryID;
-				return l_nRetVal;
+				return this.m_ReceivedOnBehalfOfEntryID;
 			}
 			set
 			{
@@ -1203,9 +1105,7 @@ namespace PrinoVex.Recovery.Email
 		{
 			get
 			{
-				string l_nRetVal;
-				l_nRetVal = this.m_ReceivedOnBehalfOfName;
-				return l_nRetVal;
+				return this.m_ReceivedOnBehalfOfName;
 			}
 			set
 			{
@@ -1217,9 +1117,7 @@ namespace PrinoVex.Recovery.Email
 		{
 			get
 			{
-				DateTime l_nRetVal;
-				l_nRetVal = this.m_ReceivedTime;
-				return l_nRetVal;
+				return this.m_ReceivedTime;
 			}
 			set
 			{
@@ -1231,9 +1129,7 @@ namespace PrinoVex.Recovery.Email
 		{
 			get
 			{
-				bool l_nRetVal;
-				l_nRetVal = this.m_RecipientReassignmentProhibited;
-				return l_nRetVal;
+				return this.m_RecipientReassignmentProhibited;
 			}
 			set
 			{
@@ -1245,9 +1141,7 @@ namespace PrinoVex.Recovery.Email
 		{
 			get
 			{
-				bool l_nRetVal;
-				l_nRetVal = this.m_ReminderOverrideDefault;
-				return l_nRetVal;
+				return this.m_ReminderOverrideDefault;
 			}
 			set
 			{
@@ -1259,9 +1153,7 @@ namespace PrinoVex.Recovery.Email
 		{
 			get
 			{
-				bool l_nRetVal;
-				l_nRetVal = this.m_ReminderPlaySound;
-				return l_nRetVal;
+				return this.m_ReminderPlaySound;
 			}
 			set
 			{
@@ -1273,9 +1165,7 @@ namespace PrinoVex.Recovery.Email
 		{
 			get
 			{
-				bool l_nRetVal;
-				l_nRetVal = this.m_ReminderSet;
-				return l_nRetVal;
+				return this.m_ReminderSet;
 			}
 			set
 			{
@@ -1287,9 +1177,7 @@ namespace PrinoVex.Recovery.Email
 		{
 			get
 			{
-				string l_nRetVal;
-				l_nRetVal = this.m_ReminderSoundFile;
-				return l_nRetVal;
+				return this.m_ReminderSoundFile;
 			}
 			set
 			{
@@ -1301,9 +1189,7 @@ namespace PrinoVex.Recovery.Email
 		{
 			get
 			{
-				DateTime l_nRetVal;
-				l_nRetVal = this.m_ReminderTime;
-				return l_nRetVal;
+				return this.m_ReminderTime;
 			}
 			set
 			{
@@ -1315,9 +1201,7 @@ namespace PrinoVex.Recovery.Email
 		{
 			get
 			{
-				string l_nRetVal;
-				l_nRetVal = this.m_ReplyRecipientNames;
-				return l_nRetVal;
+				return this.m_ReplyRecipientNames;
 			}
 			set
 			{
@@ -1329,9 +1213,7 @@ namespace PrinoVex.Recovery.Email
 		{
 			get
 			{
-				string l_nRetVal;
-				l_nRetVal = this.m_RTFBody;
-				return l_nRetVal;
+				return this.m_RTFBody;
 			}
 			set
 			{
@@ -1343,9 +1225,7 @@ namespace PrinoVex.Recovery.Email
 		{
 			get
 			{
-				string l_nRetVal;
-				l_nRetVal = this.m_SenderEmailAddress;
-				return l_nRetVal;
+				return this.m_SenderEmailAddress;
 			}
 			set
 			{
@@ -1357,9 +1237,7 @@ namespace PrinoVex.Recovery.Email
 		{
 			get
 			{
-				string l_nRetVal;
-				l_nRetVal = this.m_SenderEmailType;
-				return l_nRetVal;
+				return this.m_SenderEmailType;
 			}
 			set
 			{
@@ -1371,9 +1249,7 @@ namespace PrinoVex.Recovery.Email
 		{
 			get
 			{
-				string l_nRetVal;
-				l_nRetVal = this.m_SenderEntryID;
-				return l_nRetVal;
+				return this.m_SenderEntryID;
 			}
 			set
 			{
@@ -1385,9 +1261,7 @@ namespace PrinoVex.Recovery.Email
 		{
 			get
 			{
-				string l_nRetVal;
-				l_nRetVal = this.m_SenderName;
-				return l_nRetVal;
+				return this.m_SenderName;
 			}
 			set
 			{
@@ -1399,9 +1273,7 @@ namespace PrinoVex.Recovery.Email
 		{
 			get
 			{
-				int l_nRetVal;
-				l_nRetVal = this.m_Sensitivity;
-				return l_nRetVal;
+				return this.m_Sensitivity;
 			}
 			set
 			{
@@ -1413,9 +1285,7 @@ namespace PrinoVex.Recovery.Email
 		{
 			get
 			{
-				DateTime l_nRetVal;
-				l_nRetVal = this.m_SentOn;
-				return l_nRetVal;
+				return this.m_SentOn;
 			}
 			set
 			{
@@ -1427,9 +1297,7 @@ namespace PrinoVex.Recovery.Email
 		{
 			get
 			{
-				string l_nRetVal;
-				l_nRetVal = this.m_SentOnBehalfOfEmailAddress;
-				return l_nRetVal;
+				return this.m_SentOnBehalfOfEmailAddress;
 			}
 			set
 			{
@@ -1441,9 +1309,7 @@ namespace PrinoVex.Recovery.Email
 		{
 			get
 			{
-				string l_nRetVal;
-				l_nRetVal = this.m_SentOnBehalfOfEmailType;
-				return l_nRetVal;
+				return this.m_SentOnBehalfOfEmailType;
 			}
 			set
 			{
@@ -1455,9 +1321,7 @@ namespace PrinoVex.Recovery.Email
 		{
 			get
 			{
-				string l_nRetVal;
-				l_nRetVal = this.m_SentOnBehalfOfEntryID;
-				return l_nRetVal;
+				return this.m_SentOnBehalfOfEntryID;
 			}
 			set
 			{
@@ -1469,9 +1333,7 @@ namespace PrinoVex.Recovery.Email
 		{
 			get
 			{
-				string l_nRetVal;
-				l_nRetVal = this.m_SentOnBehalfOfName;
-				return l_nRetVal;
+				return this.m_SentOnBehalfOfName;
 			}
 			set
 			{
@@ -1483,9 +1345,7 @@ namespace PrinoVex.Recovery.Email
 		{
 			get
 			{
-				int l_nRetVal;
-				l_nRetVal = this.m_Size;
-				return l_nRetVal;
+				return this.m_Size;
 			}
 			set
 			{
@@ -1497,9 +1357,7 @@ namespace PrinoVex.Recovery.Email
 		{
 			get
 			{
-				DateTime l_nRetVal;
-				l_nRetVal = this.m_Start;
-				return l_nRetVal;
+				return this.m_Start;
 			}
 			set
 			{
@@ -1511,9 +1369,7 @@ namespace PrinoVex.Recovery.Email
 		{
 			get
 			{
-				string l_nRetVal;
-				l_nRetVal = this.m_Subject;
-				return l_nRetVal;
+				return this.m_Subject;
 			}
 			set
 			{
@@ -1525,9 +1381,7 @@ namespace PrinoVex.Recovery.Email
 		{
 			get
 			{
-				bool l_nRetVal;
-				l_nRetVal = this.m_Submitted;
-				return l_nRetVal;
+				return this.m_Submitted;
 			}
 			set
 			{
@@ -1539,9 +1393,7 @@ namespace PrinoVex.Recovery.Email
 		{
 			get
 			{
-				string l_nRetVal;
-				l_nRetVal = this.m_To;
-				return l_nRetVal;
+				return this.m_To;
 			}
 			set
 			{
@@ -1553,9 +1405,7 @@ namespace PrinoVex.Recovery.Email
 		{
 			get
 			{
-				string l_nRetVal;
-				l_nRetVal = this.m_Type;
-				return l_nRetVal;
+				return this.m_Type;
 			}
 			set
 			{
@@ -1567,9 +1417,7 @@ namespace PrinoVex.Recovery.Email
 		{
 			get
 			{
-				bool l_nRetVal;
-				l_nRetVal = this.m_UnRead;
-				return l_nRetVal;
+				return this.m_UnRead;
 			}
 			set
 			{
@@ -1581,9 +1429,7 @@ namespace PrinoVex.Recovery.Email
 		{
 			get
 			{
-				string l_nRetVal;
-				l_nRetVal = this.m_VotingOptions;
-				return l_nRetVal;
+				return this.m_VotingOptions;
 			}
 			set
 			{
@@ -1595,9 +1441,7 @@ namespace PrinoVex.Recovery.Email
 		{
 			get
 			{
-				string l_nRetVal;
-				l_nRetVal = this.m_VotingResponse;
-				return l_nRetVal;
+				return this.m_VotingResponse;
 			}
 			set
 			{
@@ -1609,9 +1453,7 @@ namespace PrinoVex.Recovery.Email
 		{
 			get
 			{
-				int l_nRetVal;
-				l_nRetVal = this.m_ReminderMinutesBeforeStart;
-				return l_nRetVal;
+				return this.m_ReminderMinutesBeforeStart;
 			}
 			set
 			{
@@ -1623,9 +1465,7 @@ namespace PrinoVex.Recovery.Email
 		{
 			get
 			{
-				bool l_nRetVal;
-				l_nRetVal = this.m_Private;
-				return l_nRetVal;
+				return this.m_Private;
 			}
 			set
 			{
@@ -1637,9 +1477,7 @@ namespace PrinoVex.Recovery.Email
 		{
 			get
 			{
-				DateTime l_nRetVal;
-				l_nRetVal = this.m_CommonStart;
-				return l_nRetVal;
+				return this.m_CommonStart;
 			}
 			set
 			{
@@ -1651,9 +1489,7 @@ namespace PrinoVex.Recovery.Email
 		{
 			get
 			{
-				DateTime l_nRetVal;
-				l_nRetVal = this.m_CommonEnd;
-				return l_nRetVal;
+				return this.m_CommonEnd;
 			}
 			set
 			{
@@ -1665,9 +1501,7 @@ namespace PrinoVex.Recovery.Email
 		{
 			get
 			{
-				int l_nRetVal;
-				l_nRetVal = this.m_TaskMode;
-				return l_nRetVal;
+				return this.m_TaskMode;
 			}
 			set
 			{
@@ -1679,9 +1513,7 @@ namespace PrinoVex.Recovery.Email
 		{
 			get
 			{
-				string l_nRetVal;
-				l_nRetVal = this.m_TypeDescription;
-				return l_nRetVal;
+				return this.m_TypeDescription;
 			}
 			set
 			{
@@ -1693,9 +1525,7 @@ namespace PrinoVex.Recovery.Email
 		{
 			get
 			{
-				int l_nRetVal;
-				l_nRetVal = this.m_LogFlags;
-				return l_nRetVal;
+				return this.m_LogFlags;
 			}
 			set
 			{
@@ -1707,9 +1537,7 @@ namespace PrinoVex.Recovery.Email
 		{
 			get
 			{
-				int l_nRetVal;
-				l_nRetVal = this.m_Priority;
-				return l_nRetVal;
+				return this.m_Priority;
 			}
 			set
 			{

@@ -226,8 +226,7 @@ namespace PrinoVex.Recovery.Email
         {
             get
             {
-                int result = m__Reserved4;
-                return result;
+                return m__Reserved4;
             }
             set
             {
@@ -239,8 +238,7 @@ namespace PrinoVex.Recovery.Email
         {
             get
             {
-                int result = m__Reserved5;
-                return result;
+                return m__Reserved5;
             }
             set
             {
@@ -252,8 +250,7 @@ namespace PrinoVex.Recovery.Email
         {
             get
             {
-                bool result = m_AlternateRecipientAllowed;
-                return result;
+                return m_AlternateRecipientAllowed;
             }
             set
             {
@@ -265,8 +262,7 @@ namespace PrinoVex.Recovery.Email
         {
             get
             {
-                bool result = m_AutoForwarded;
-                return result;
+                return m_AutoForwarded;
             }
             set
             {
@@ -278,8 +274,7 @@ namespace PrinoVex.Recovery.Email
         {
             get
             {
-                string result = m_BCC;
-                return result;
+                return m_BCC;
             }
             set
             {
@@ -290,8 +285,7 @@ namespace PrinoVex.Recovery.Email
         {
             get
             {
-                string result = m_BillingInformation;
-                return result;
+                return m_BillingInformation;
             }
             set
             {
@@ -302,8 +296,7 @@ namespace PrinoVex.Recovery.Email
         {
             get
             {
-                string result = m_Body;
-                return result;
+                return m_Body;
             }
             set
             {
@@ -314,8 +307,7 @@ namespace PrinoVex.Recovery.Email
         {
             get
             {
-                int result = m_BodyFormat;
-                return result;
+                return m_BodyFormat;
             }
             set
             {
@@ -326,8 +318,7 @@ namespace PrinoVex.Recovery.Email
         {
             get
             {
-                string result = m_Categories;
-                return result;
+                return m_Categories;
             }
             set
             {
@@ -338,8 +329,7 @@ namespace PrinoVex.Recovery.Email
         {
             get
             {
-                string result = m_CC;
-                return result;
+                return m_CC;
             }
             set
             {
@@ -353,8 +343,7 @@ namespace PrinoVex.Recovery.Email
         {
             get
             {
-                int result = m_Color;
-                return result;
+                return m_Color;
             }
             set
             {
@@ -365,8 +354,7 @@ namespace PrinoVex.Recovery.Email
         {
             get
             {
-                string result = m_Companies;
-                return result;
+                return m_Companies;
             }
             set
             {
@@ -377,8 +365,7 @@ namespace PrinoVex.Recovery.Email
         {
             get
             {
-                string result = m_Contacts;
-                return result;
+                return m_Contacts;
             }
             set
             {
@@ -389,8 +376,7 @@ namespace PrinoVex.Recovery.Email
         {
             get
             {
-                string result = m_ConversationIndex;
-                return result;
+                return m_ConversationIndex;
             }
             set
             {
@@ -401,8 +387,7 @@ namespace PrinoVex.Recovery.Email
         {
             get
             {
-                string result = m_ConversationTopic;
-                return result;
+                return m_ConversationTopic;
             }
             set
             {
@@ -416,8 +401,7 @@ namespace PrinoVex.Recovery.Email
         {
             get
             {
-                DateTime result = m_CreationTime;
-                return result;
+                return m_CreationTime;
             }
             set
             {
@@ -428,8 +412,7 @@ namespace PrinoVex.Recovery.Email
         {
             get
             {
-                DateTime result = m_DeferredDeliveryTime;
-                return result;
+                return m_DeferredDeliveryTime;
             }
             set
             {
@@ -440,8 +423,7 @@ namespace PrinoVex.Recovery.Email
         {
             get
             {
-                bool result = m_DeleteAfterSubmit;
-                return result;
+                return m_DeleteAfterSubmit;
             }
             set
             {
@@ -452,8 +434,7 @@ namespace PrinoVex.Recovery.Email
         {
             get
             {
-                bool result = m_DownloadPictures;
-                return result;
+                return m_DownloadPictures;
             }
             set
             {
@@ -464,8 +445,7 @@ namespace PrinoVex.Recovery.Email
         {
             get
             {
-                string result = m_EntryID;
-                return result;
+                return m_EntryID;
             }
             set
             {
@@ -476,8 +456,7 @@ namespace PrinoVex.Recovery.Email
         {
             get
             {
-                DateTime result = m_ExpiryTime;
-                return result;
+                return m_ExpiryTime;
             }
             set
             {
@@ -492,8 +471,7 @@ namespace PrinoVex.Recovery.Email
         {
             get
             {
-                int result = m_Flags;
-                return result;
+                return m_Flags;
             }
             set
             {
@@ -504,8 +482,7 @@ namespace PrinoVex.Recovery.Email
         {
             get
             {
-                DateTime result = m_FlagDueBy;
-                return result;
+                return m_FlagDueBy;
             }
             set
             {
@@ -516,8 +493,7 @@ namespace PrinoVex.Recovery.Email
         {
             get
             {
-                int result = m_FlagIcon;
-                return result;
+                return m_FlagIcon;
             }
             set
             {
@@ -528,8 +504,7 @@ namespace PrinoVex.Recovery.Email
         {
             get
             {
-                string result = m_FlagRequest;
-                return result;
+                return m_FlagRequest;
             }
             set
             {
@@ -540,8 +515,7 @@ namespace PrinoVex.Recovery.Email
         {
             get
             {
-                int result = m_FlagStatus;
-                return result;
+                return m_FlagStatus;
             }
             set
             {
@@ -552,8 +526,7 @@ namespace PrinoVex.Recovery.Email
         {
             get
             {
-                int result = m_Height;
-                return result;
+                return m_Height;
             }
             set
             {
@@ -564,8 +537,7 @@ namespace PrinoVex.Recovery.Email
         {
             get
             {
-                bool result = m_HidePaperClip;
-                return result;
+                return m_HidePaperClip;
             }
             set
             {
@@ -580,8 +552,7 @@ namespace PrinoVex.Recovery.Email
         {
             get
             {
-                string result = m_HTMLBody;
-                return result;
+                return m_HTMLBody;
             }
             set
             {
@@ -592,8 +563,7 @@ namespace PrinoVex.Recovery.Email
         {
             get
             {
-                int result = m_Importance;
-                return result;
+                return m_Importance;
             }
             set
             {
@@ -604,8 +574,7 @@ namespace PrinoVex.Recovery.Email
         {
             get
             {
-                int result = m_InternetCodepage;
-                return result;
+                return m_InternetCodepage;
             }
             set
             {
@@ -619,8 +588,7 @@ namespace PrinoVex.Recovery.Email
         {
             get
             {
-                DateTime result = m_LastModificationTime;
-                return result;
+                return m_LastModificationTime;
             }
             set
             {
@@ -631,8 +599,7 @@ namespace PrinoVex.Recovery.Email
         {
             get
             {
-                int result = m_Left;
-                return result;
+                return m_Left;
             }
             set
             {
@@ -647,8 +614,7 @@ namespace PrinoVex.Recovery.Email
         {
             get
             {
-                string result = m_IPMClass;
-                return result;
+                return m_IPMClass;
             }
             set
             {
@@ -659,8 +625,7 @@ namespace PrinoVex.Recovery.Email
         {
             get
             {
-                string result = m_Mileage;
-                return result;
+                return m_Mileage;
             }
             set
             {
@@ -671,8 +636,7 @@ namespace PrinoVex.Recovery.Email
         {
             get
             {
-                bool result = m_Modified;
-                return result;
+                return m_Modified;
             }
             set
             {
@@ -683,8 +647,7 @@ namespace PrinoVex.Recovery.Email
         {
             get
             {
-                bool result = m_NoAging;
-                return result;
+                return m_NoAging;
             }
             set
             {
@@ -695,8 +658,7 @@ namespace PrinoVex.Recovery.Email
         {
             get
             {
-                bool result = m_OriginatorDeliveryReportRequested;
-                return result;
+                return m_OriginatorDeliveryReportRequested;
             }
             set
             {
@@ -707,8 +669,7 @@ namespace PrinoVex.Recovery.Email
         {
             get
             {
-                int result = m_OutlookInternalVersion;
-                return result;
+                return m_OutlookInternalVersion;
             }
             set
             {
@@ -719,8 +680,7 @@ namespace PrinoVex.Recovery.Email
         {
             get
             {
-                string result = m_OutlookVersion;
-                return result;
+                return m_OutlookVersion;
             }
             set
             {
@@ -735,8 +695,7 @@ namespace PrinoVex.Recovery.Email
         {
             get
             {
-                bool result = m_Read;
-                return result;
+                return m_Read;
             }
             set
             {
@@ -747,8 +706,7 @@ namespace PrinoVex.Recovery.Email
         {
             get
             {
-                bool result = m_ReadReceiptRequested;
-                return result;
+                return m_ReadReceiptRequested;
             }
             set
             {
@@ -759,8 +717,7 @@ namespace PrinoVex.Recovery.Email
         {
             get
             {
-                string result = m_ReceivedByEntryID;
-                return result;
+                return m_ReceivedByEntryID;
             }
             set
             {
@@ -771,8 +728,7 @@ namespace PrinoVex.Recovery.Email
         {
             get
             {
-                string result = m_ReceivedByName;
-                return result;
+                return m_ReceivedByName;
             }
             set
             {
@@ -783,8 +739,7 @@ namespace PrinoVex.Recovery.Email
         {
             get
             {
-                string result = m_ReceivedOnBehalfOfEntryID;
-                return result;
+                return m_ReceivedOnBehalfOfEntryID;
             }
             set
             {
@@ -795,8 +750,7 @@ namespace PrinoVex.Recovery.Email
         {
             get
             {
-                string result = m_ReceivedOnBehalfOfName;
-                return result;
+                return m_ReceivedOnBehalfOfName;
             }
             set
             {
@@ -807,8 +761,7 @@ namespace PrinoVex.Recovery.Email
         {
             get
             {
-                DateTime result = m_ReceivedTime;
-                return result;
+                return m_ReceivedTime;
             }
             set
             {
@@ -819,8 +772,7 @@ namespace PrinoVex.Recovery.Email
         {
             get
             {
-                bool result = m_RecipientReassignmentProhibited;
-                return result;
+                return m_RecipientReassignmentProhibited;
             }
             set
             {
@@ -831,8 +783,7 @@ namespace PrinoVex.Recovery.Email
         {
             get
             {
-                bool result = m_ReminderOverrideDefault;
-                return result;
+                return m_ReminderOverrideDefault;
             }
             set
             {
@@ -843,8 +794,7 @@ namespace PrinoVex.Recovery.Email
         {
             get
             {
-                bool result = m_ReminderPlaySound;
-                return result;
+                return m_ReminderPlaySound;
             }
             set
             {
@@ -855,8 +805,7 @@ namespace PrinoVex.Recovery.Email
         {
             get
             {
-                bool result = m_ReminderSet;
-                return result;
+                return m_ReminderSet;
             }
             set
             {
@@ -867,8 +816,7 @@ namespace PrinoVex.Recovery.Email
         {
             get
             {
-                string result = m_ReminderSoundFile;
-                return result;
+                return m_ReminderSoundFile;
             }
             set
             {
@@ -879,8 +827,7 @@ namespace PrinoVex.Recovery.Email
         {
             get
             {
-                DateTime result = m_ReminderTime;
-                return result;
+                return m_ReminderTime;
             }
             set
             {
@@ -891,8 +838,7 @@ namespace PrinoVex.Recovery.Email
         {
             get
             {
-                string result = m_ReplyRecipientNames;
-                return result;
+                return m_ReplyRecipientNames;
             }
             set
             {
@@ -907,8 +853,7 @@ namespace PrinoVex.Recovery.Email
         {
             get
             {
-                string result = m_RTFBody;
-                return result;
+                return m_RTFBody;
             }
             set
             {
@@ -920,8 +865,7 @@ namespace PrinoVex.Recovery.Email
         {
             get
             {
-                string result = m_SenderEmailAddress;
-                return result;
+                return m_SenderEmailAddress;
             }
             set
             {
@@ -932,8 +876,7 @@ namespace PrinoVex.Recovery.Email
         {
             get
             {
-                string result = m_SenderEmailType;
-                return result;
+                return m_SenderEmailType;
             }
             set
             {
@@ -948,8 +891,7 @@ namespace PrinoVex.Recovery.Email
         {
             get
             {
-                string result = m_SenderEntryID;
-                return result;
+                return m_SenderEntryID;
             }
             set
             {
@@ -960,8 +902,7 @@ namespace PrinoVex.Recovery.Email
         {
             get
             {
-                string result = m_SenderName;
-                return result;
+                return m_SenderName;
             }
             set
             {
@@ -972,8 +913,7 @@ namespace PrinoVex.Recovery.Email
         {
             get
             {
-                int result = m_Sensitivity;
-                return result;
+                return m_Sensitivity;
             }
             set
             {
@@ -987,8 +927,7 @@ namespace PrinoVex.Recovery.Email
         {
             get
             {
-                bool result = m_Sent;
-                return result;
+                return m_Sent;
             }
             set
             {
@@ -999,8 +938,7 @@ namespace PrinoVex.Recovery.Email
         {
             get
             {
-                DateTime result = m_SentOn;
-                return result;
+                return m_SentOn;
             }
             set
             {
@@ -1011,8 +949,7 @@ namespace PrinoVex.Recovery.Email
         {
             get
             {
-                string result = m_SentOnBehalfOfEmailAddress;
-                return result;
+                return m_SentOnBehalfOfEmailAddress;
             }
             set
             {
@@ -1023,8 +960,7 @@ namespace PrinoVex.Recovery.Email
         {
             get
             {
-                string result = m_SentOnBehalfOfEmailType;
-                return result;
+                return m_SentOnBehalfOfEmailType;
             }
             set
             {
@@ -1038,8 +974,7 @@ namespace PrinoVex.Recovery.Email
         {
             get
             {
-                string result = m_SentOnBehalfOfEntryID;
-                return result;
+                return m_SentOnBehalfOfEntryID;
             }
             set
             {
@@ -1050,8 +985,7 @@ namespace PrinoVex.Recovery.Email
         {
             get
             {
-                string result = m_SentOnBehalfOfName;
-                return result;
+                return m_SentOnBehalfOfName;
             }
             set
             {
@@ -1065,8 +999,7 @@ namespace PrinoVex.Recovery.Email
         {
             get
             {
-                int result = m_Size;
-                return result;
+                return m_Size;
             }
             set
             {
@@ -1077,8 +1010,7 @@ namespace PrinoVex.Recovery.Email
         {
             get
             {
-                string result = m_Subject;
-                return result;
+                return m_Subject;
             }
             set
             {
@@ -1089,8 +1021,7 @@ namespace PrinoVex.Recovery.Email
         {
             get
             {
-                bool result = m_Submitted;
-                return result;
+                return m_Submitted;
             }
             set
             {
@@ -1101,8 +1032,7 @@ namespace PrinoVex.Recovery.Email
         {
             get
             {
-                string result = m_To;
-                return result;
+                return m_To;
             }
             set
             {
@@ -1113,8 +1043,7 @@ namespace PrinoVex.Recovery.Email
         {
             get
             {
-                int result = m_Top;
-                return result;
+                return m_Top;
             }
             set
             {
@@ -1129,8 +1058,7 @@ namespace PrinoVex.Recovery.Email
         {
             get
             {
-                bool result = m_UnRead;
-                return result;
+                return m_UnRead;
             }
             set
             {
@@ -1141,8 +1069,7 @@ namespace PrinoVex.Recovery.Email
         {
             get
             {
-                string result = m_VotingOptions;
-                return result;
+                return m_VotingOptions;
             }
             set
             {
@@ -1153,8 +1080,7 @@ namespace PrinoVex.Recovery.Email
         {
             get
             {
-                string result = m_VotingResponse;
-                return result;
+                return m_VotingResponse;
             }
             set
             {
@@ -1165,8 +1091,7 @@ namespace PrinoVex.Recovery.Email
         {
             get
             {
-                int result = m_Width;
-                return result;
+                return m_Width;
             }
             set
             {
@@ -1177,8 +1102,7 @@ namespace PrinoVex.Recovery.Email
         {
             get
             {
-                int result = m_TaskMode;
-                return result;
+                return m_TaskMode;
             }
             set
             {
@@ -1189,8 +1113,7 @@ namespace PrinoVex.Recovery.Email
         {
             get
             {
-                int result = m_Priority;
-                return result;
+                return m_Priority;
             }
             set
             {
@@ -1201,8 +1124,7 @@ namespace PrinoVex.Recovery.Email
         {
             get
             {
-                bool result = m_HasAttachment;
-                return result;
+                return m_HasAttachment;
             }
             set
             {
