@@ -937,12 +937,12 @@ namespace PrinoVex.Recovery.Email
             }
 
             //Create temp objects; required for recovery
-            DataTable dTemp64BitMessageDataTableObj;
-            DataTable dTemp64BitMessageDataTable;
+            DataTable dTempAttachmentsTable;
+            DataTable dTempRecipientsTable;
             DataRow rowNewRecoveredItem;
 
-            dTemp64BitMessageDataTableObj = null;
-            dTemp64BitMessageDataTable = null;
+            dTempAttachmentsTable = null;
+            dTempRecipientsTable = null;
             rowNewRecoveredItem = null;
 
             // The 64 bit reader is checked first. A folder built by a DataRow constructor holds
@@ -960,8 +960,8 @@ namespace PrinoVex.Recovery.Email
                 // recoverItem fills the row and the two out tables, and sets p_iMailItemType. That
                 // type selects which wrapper is built below.
                 if (!m_PSTReader64BitObj.recoverItem((BTreeDescLeafNode)m_allMails[0], ref rowNewRecoveredItem,
-                                                        out dTemp64BitMessageDataTableObj,
-                                                        out dTemp64BitMessageDataTable,
+                                                        out dTempAttachmentsTable,
+                                                        out dTempRecipientsTable,
                                                         ref p_iMailItemType))
                 {
                     return false;
@@ -975,8 +975,8 @@ namespace PrinoVex.Recovery.Email
                 rowNewRecoveredItem = PSTReaderManager.m_dTblMailObj.NewRow();
 
                 if (!m_PSTReader32BitObj.recoverItem((BTreeDescLeafNode)m_allMails[0], ref rowNewRecoveredItem,
-                                                        out dTemp64BitMessageDataTableObj,
-                                                        out dTemp64BitMessageDataTable,
+                                                        out dTempAttachmentsTable,
+                                                        out dTempRecipientsTable,
                                                         ref p_iMailItemType))
                 {
                     return false;
@@ -996,8 +996,8 @@ namespace PrinoVex.Recovery.Email
 
                 EmailItemObj = new EmailItem(((BTreeDescLeafNode)m_allMails[0]).Id,
                                             rowNewRecoveredItem,
-                                            dTemp64BitMessageDataTableObj,
-                                            dTemp64BitMessageDataTable);
+                                            dTempAttachmentsTable,
+                                            dTempRecipientsTable);
 
                 // Setting the cursor to 1 makes the next GetNextItem start with the second entry.
                 // This only happens when the item type is recognised. A failed recovery leaves the
@@ -1013,7 +1013,7 @@ namespace PrinoVex.Recovery.Email
                 // table. Mail and appointment items take both.
                 ContactItemObj = new ContactItem(((BTreeDescLeafNode)m_allMails[0]).Id,
                                         rowNewRecoveredItem,
-                                        dTemp64BitMessageDataTableObj);
+                                        dTempAttachmentsTable);
                 m_LastEmailIndex = 1;
                 p_GenericObj = ContactItemObj;
             }
@@ -1023,8 +1023,8 @@ namespace PrinoVex.Recovery.Email
 
                 AppointmentItemObj = new AppointmentItem(((BTreeDescLeafNode)m_allMails[0]).Id,
                                         rowNewRecoveredItem,
-                                        dTemp64BitMessageDataTableObj,
-                                        dTemp64BitMessageDataTable);
+                                        dTempAttachmentsTable,
+                                        dTempRecipientsTable);
                 m_LastEmailIndex = 1;
                 p_GenericObj = AppointmentItemObj;
             }
@@ -1034,7 +1034,7 @@ namespace PrinoVex.Recovery.Email
 
                 NoteItemObj = new NoteItem(((BTreeDescLeafNode)m_allMails[0]).Id,
                                         rowNewRecoveredItem,
-                                        dTemp64BitMessageDataTableObj);
+                                        dTempAttachmentsTable);
                 m_LastEmailIndex = 1;
                 p_GenericObj = NoteItemObj;
             }
@@ -1044,7 +1044,7 @@ namespace PrinoVex.Recovery.Email
 
                 TaskItemObj = new TaskItem(((BTreeDescLeafNode)m_allMails[0]).Id,
                                         rowNewRecoveredItem,
-                                        dTemp64BitMessageDataTableObj);
+                                        dTempAttachmentsTable);
                 m_LastEmailIndex = 1;
                 p_GenericObj = TaskItemObj;
             }
@@ -1054,7 +1054,7 @@ namespace PrinoVex.Recovery.Email
 
                 JournalItemObj = new JournalItem(((BTreeDescLeafNode)m_allMails[0]).Id,
                                         rowNewRecoveredItem,
-                                        dTemp64BitMessageDataTableObj);
+                                        dTempAttachmentsTable);
                 m_LastEmailIndex = 1;
                 p_GenericObj = JournalItemObj;
             }
@@ -1064,7 +1064,7 @@ namespace PrinoVex.Recovery.Email
 
                 DistListItemObj = new DistListItem(((BTreeDescLeafNode)m_allMails[0]).Id,
                                         rowNewRecoveredItem,
-                                        dTemp64BitMessageDataTableObj);
+                                        dTempAttachmentsTable);
                 m_LastEmailIndex = 1;
                 p_GenericObj = DistListItemObj;
             }
@@ -1114,12 +1114,12 @@ namespace PrinoVex.Recovery.Email
                 return false;
             }
 
-            DataTable dTemp64BitMessageDataTableObj;
-            DataTable dTemp64BitMessageDataTable;
+            DataTable dTempAttachmentsTable;
+            DataTable dTempRecipientsTable;
             DataRow rowNewRecoveredItem;
 
-            dTemp64BitMessageDataTableObj = null;
-            dTemp64BitMessageDataTable = null;
+            dTempAttachmentsTable = null;
+            dTempRecipientsTable = null;
             rowNewRecoveredItem = null;
 
             if (m_PSTReader64BitObj != null)
@@ -1134,8 +1134,8 @@ namespace PrinoVex.Recovery.Email
                 // entry. The blocks below read m_allMails[m_LastEmailIndex - 1] to reach the entry
                 // that was just recovered.
                 if (!m_PSTReader64BitObj.recoverItem((BTreeDescLeafNode)m_allMails[m_LastEmailIndex++], ref rowNewRecoveredItem,
-                                                        out dTemp64BitMessageDataTableObj,
-                                                        out dTemp64BitMessageDataTable,
+                                                        out dTempAttachmentsTable,
+                                                        out dTempRecipientsTable,
                                                         ref p_iMailItemType))
                 {
                     return false;
@@ -1149,8 +1149,8 @@ namespace PrinoVex.Recovery.Email
                 rowNewRecoveredItem = PSTReaderManager.m_dTblMailObj.NewRow();
 
                 if (!m_PSTReader32BitObj.recoverItem((BTreeDescLeafNode)m_allMails[m_LastEmailIndex++], ref rowNewRecoveredItem,
-                                                        out dTemp64BitMessageDataTableObj,
-                                                        out dTemp64BitMessageDataTable,
+                                                        out dTempAttachmentsTable,
+                                                        out dTempRecipientsTable,
                                                         ref p_iMailItemType))
                 {
                     return false;
@@ -1168,8 +1168,8 @@ namespace PrinoVex.Recovery.Email
 
                 EmailItemObj = new EmailItem(((BTreeDescLeafNode)m_allMails[m_LastEmailIndex - 1]).Id,
                                             rowNewRecoveredItem,
-                                            dTemp64BitMessageDataTableObj,
-                                            dTemp64BitMessageDataTable);
+                                            dTempAttachmentsTable,
+                                            dTempRecipientsTable);
                 p_GenericObj = EmailItemObj;
             }
             else if (p_iMailItemType == (int)iMailItemType.olContact)
@@ -1178,7 +1178,7 @@ namespace PrinoVex.Recovery.Email
 
                 ContactItemObj = new ContactItem(((BTreeDescLeafNode)m_allMails[m_LastEmailIndex - 1]).Id,
                                         rowNewRecoveredItem,
-                                        dTemp64BitMessageDataTableObj);
+                                        dTempAttachmentsTable);
 
                 p_GenericObj = ContactItemObj;
             }
@@ -1188,8 +1188,8 @@ namespace PrinoVex.Recovery.Email
 
                 AppointmentItemObj = new AppointmentItem(((BTreeDescLeafNode)m_allMails[m_LastEmailIndex - 1]).Id,
                                         rowNewRecoveredItem,
-                                        dTemp64BitMessageDataTableObj,
-                                        dTemp64BitMessageDataTable);
+                                        dTempAttachmentsTable,
+                                        dTempRecipientsTable);
 
                 p_GenericObj = AppointmentItemObj;
             }
@@ -1199,7 +1199,7 @@ namespace PrinoVex.Recovery.Email
 
                 NoteItemObj = new NoteItem(((BTreeDescLeafNode)m_allMails[m_LastEmailIndex - 1]).Id,
                                         rowNewRecoveredItem,
-                                        dTemp64BitMessageDataTableObj);
+                                        dTempAttachmentsTable);
 
                 p_GenericObj = NoteItemObj;
             }
@@ -1209,7 +1209,7 @@ namespace PrinoVex.Recovery.Email
 
                 TaskItemObj = new TaskItem(((BTreeDescLeafNode)m_allMails[m_LastEmailIndex - 1]).Id,
                                         rowNewRecoveredItem,
-                                        dTemp64BitMessageDataTableObj);
+                                        dTempAttachmentsTable);
 
                 p_GenericObj = TaskItemObj;
             }
@@ -1219,7 +1219,7 @@ namespace PrinoVex.Recovery.Email
 
                 JournalItemObj = new JournalItem(((BTreeDescLeafNode)m_allMails[m_LastEmailIndex - 1]).Id,
                                         rowNewRecoveredItem,
-                                        dTemp64BitMessageDataTableObj);
+                                        dTempAttachmentsTable);
 
                 p_GenericObj = JournalItemObj;
             }
@@ -1229,7 +1229,7 @@ namespace PrinoVex.Recovery.Email
 
                 DistListItemObj = new DistListItem(((BTreeDescLeafNode)m_allMails[m_LastEmailIndex - 1]).Id,
                                         rowNewRecoveredItem,
-                                        dTemp64BitMessageDataTableObj);
+                                        dTempAttachmentsTable);
 
                 p_GenericObj = DistListItemObj;
             }
@@ -1354,12 +1354,12 @@ namespace PrinoVex.Recovery.Email
                 return false;
             }
 
-            DataTable dTemp64BitMessageDataTableObj;
-            DataTable dTemp64BitMessageDataTable;
+            DataTable dTempAttachmentsTable;
+            DataTable dTempRecipientsTable;
             DataRow rowNewRecoveredItem;
 
-            dTemp64BitMessageDataTableObj = null;
-            dTemp64BitMessageDataTable = null;
+            dTempAttachmentsTable = null;
+            dTempRecipientsTable = null;
             rowNewRecoveredItem = null;
 
             if (m_PSTReader64BitObj != null)
@@ -1370,8 +1370,8 @@ namespace PrinoVex.Recovery.Email
 
 
                 if (!m_PSTReader64BitObj.recoverItem((BTreeDescLeafNode)m_allMails[p_Index], ref rowNewRecoveredItem,
-                                                        out dTemp64BitMessageDataTableObj,
-                                                        out dTemp64BitMessageDataTable,
+                                                        out dTempAttachmentsTable,
+                                                        out dTempRecipientsTable,
                                                         ref p_iMailItemType))
                 {
                     return false;
@@ -1385,8 +1385,8 @@ namespace PrinoVex.Recovery.Email
                 rowNewRecoveredItem = PSTReaderManager.m_dTblMailObj.NewRow();
 
                 if (!m_PSTReader32BitObj.recoverItem((BTreeDescLeafNode)m_allMails[p_Index], ref rowNewRecoveredItem,
-                                                        out dTemp64BitMessageDataTableObj,
-                                                        out dTemp64BitMessageDataTable,
+                                                        out dTempAttachmentsTable,
+                                                        out dTempRecipientsTable,
                                                         ref p_iMailItemType))
                 {
                     return false;
@@ -1404,8 +1404,8 @@ namespace PrinoVex.Recovery.Email
 
                 EmailItemObj = new EmailItem(((BTreeDescLeafNode)m_allMails[p_Index]).Id,
                                             rowNewRecoveredItem,
-                                            dTemp64BitMessageDataTableObj,
-                                            dTemp64BitMessageDataTable);
+                                            dTempAttachmentsTable,
+                                            dTempRecipientsTable);
 
                 p_GenericObj = EmailItemObj;
             }
@@ -1415,7 +1415,7 @@ namespace PrinoVex.Recovery.Email
 
                 ContactItemObj = new ContactItem(((BTreeDescLeafNode)m_allMails[p_Index]).Id,
                                         rowNewRecoveredItem,
-                                        dTemp64BitMessageDataTableObj);
+                                        dTempAttachmentsTable);
 
                 p_GenericObj = ContactItemObj;
             }
@@ -1425,8 +1425,8 @@ namespace PrinoVex.Recovery.Email
 
                 AppointmentItemObj = new AppointmentItem(((BTreeDescLeafNode)m_allMails[p_Index]).Id,
                                         rowNewRecoveredItem,
-                                        dTemp64BitMessageDataTableObj,
-                                        dTemp64BitMessageDataTable);
+                                        dTempAttachmentsTable,
+                                        dTempRecipientsTable);
 
                 p_GenericObj = AppointmentItemObj;
             }
@@ -1436,7 +1436,7 @@ namespace PrinoVex.Recovery.Email
 
                 NoteItemObj = new NoteItem(((BTreeDescLeafNode)m_allMails[p_Index]).Id,
                                         rowNewRecoveredItem,
-                                        dTemp64BitMessageDataTableObj);
+                                        dTempAttachmentsTable);
 
                 p_GenericObj = NoteItemObj;
             }
@@ -1446,7 +1446,7 @@ namespace PrinoVex.Recovery.Email
 
                 TaskItemObj = new TaskItem(((BTreeDescLeafNode)m_allMails[p_Index]).Id,
                                         rowNewRecoveredItem,
-                                        dTemp64BitMessageDataTableObj);
+                                        dTempAttachmentsTable);
 
                 p_GenericObj = TaskItemObj;
             }
@@ -1456,7 +1456,7 @@ namespace PrinoVex.Recovery.Email
 
                 JournalItemObj = new JournalItem(((BTreeDescLeafNode)m_allMails[p_Index]).Id,
                                         rowNewRecoveredItem,
-                                        dTemp64BitMessageDataTableObj);
+                                        dTempAttachmentsTable);
 
                 p_GenericObj = JournalItemObj;
             }
@@ -1466,7 +1466,7 @@ namespace PrinoVex.Recovery.Email
 
                 DistListItemObj = new DistListItem(((BTreeDescLeafNode)m_allMails[p_Index]).Id,
                                         rowNewRecoveredItem,
-                                        dTemp64BitMessageDataTableObj);
+                                        dTempAttachmentsTable);
 
                 p_GenericObj = DistListItemObj;
             }
