@@ -57,7 +57,7 @@ namespace Outlook_Reporter.DAL
         #endregion
         #region "creatreDatabaseMasterTable"
         /// <summary>
-        /// To create MasterTable in Database (00A)
+        /// To create MasterTable in Database
         /// </summary>
         /// <param name="f_strValues"></param>
         /// <returns></returns>
@@ -86,7 +86,7 @@ namespace Outlook_Reporter.DAL
         #endregion
         #region "creatreDatabaseFolderTable"
         /// <summary>
-        /// To create FolderTable in Database (00A)
+        /// To create FolderTable in Database
         /// </summary>
         /// <param name="f_strValues"></param>
         /// <returns></returns>
@@ -113,7 +113,7 @@ namespace Outlook_Reporter.DAL
         #endregion
         #region "creatreDatabaseEmailTable"
          /// <summary>
-        /// To create EmailTable in Database (00A)
+        /// To create EmailTable in Database
         /// </summary>
         /// <param name="f_strValues"></param>
         /// <returns></returns>
@@ -194,7 +194,7 @@ namespace Outlook_Reporter.DAL
         #endregion
         #region "AddRecordDatabaseAttachmentTable"
         /// <summary>
-        /// To Save AttachmentData in Attachment Table (00A)
+        /// To Save AttachmentData in Attachment Table
         /// </summary>
         /// <param name="f_strValues"></param>
         /// <param name="blForceExecute"></param>
@@ -232,7 +232,7 @@ namespace Outlook_Reporter.DAL
             }
         }
         /// <summary>
-        /// To Save AttachmentData in Attachment Table (00A)
+        /// To Save AttachmentData in Attachment Table
         /// </summary>
         /// <param name="f_strValues"></param>
         public void AddRecordDatabaseAttachmentTable(string[] f_strValues)
@@ -268,7 +268,6 @@ namespace Outlook_Reporter.DAL
                 StringBuilder strBldrAttType = new StringBuilder(sqlAttType);
 
                 objDataSet = f_objDAL.ExecuteRead(strBldrAttType);
-                objDataTable = new DataTable();
                 objDataTable = objDataSet.Tables[0];
                 // Columns are renamed by position, so the order of the select list decides which
                 // name each column gets.
@@ -326,7 +325,6 @@ namespace Outlook_Reporter.DAL
                 StringBuilder strItemType = new StringBuilder(sqlItemType);
 
                 objDataSet = f_objDAL.ExecuteRead(strItemType);
-                objDataTable = new DataTable();
                 objDataTable = objDataSet.Tables[0];
             }
             catch (Exception ex)

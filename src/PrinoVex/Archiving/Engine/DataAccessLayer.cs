@@ -80,7 +80,7 @@ namespace PrinoVex.Archiving.Engine
             }
             catch (Exception ex)
             {
-                m_objLogFile.Error(DateTime.Now.ToString() + " | " + Convert.ToString(MethodInfo.GetCurrentMethod().Name) + " | 118 " + ex.StackTrace + System.Environment.NewLine + ex.Message);
+                m_objLogFile.Error(DateTime.Now.ToString() + " | " + MethodInfo.GetCurrentMethod().Name + " | 118 " + ex.StackTrace + System.Environment.NewLine + ex.Message);
             }
             return null;
         }
@@ -120,7 +120,7 @@ namespace PrinoVex.Archiving.Engine
             }
             catch (Exception ex)
             {
-                m_objLogFile.Error(DateTime.Now.ToString() + " | " + Convert.ToString(MethodInfo.GetCurrentMethod().Name) + " | 119 " + ex.StackTrace + System.Environment.NewLine + ex.Message);
+                m_objLogFile.Error(DateTime.Now.ToString() + " | " + MethodInfo.GetCurrentMethod().Name + " | 119 " + ex.StackTrace + System.Environment.NewLine + ex.Message);
             }
             return null;
         }
@@ -158,7 +158,7 @@ namespace PrinoVex.Archiving.Engine
             }
             catch (Exception ex)
             {
-                m_objLogFile.Error(DateTime.Now.ToString() + " | " + Convert.ToString(MethodInfo.GetCurrentMethod().Name) + " | 120 " + ex.StackTrace + System.Environment.NewLine + ex.Message);
+                m_objLogFile.Error(DateTime.Now.ToString() + " | " + MethodInfo.GetCurrentMethod().Name + " | 120 " + ex.StackTrace + System.Environment.NewLine + ex.Message);
             }
             return null;
         }
@@ -175,7 +175,7 @@ namespace PrinoVex.Archiving.Engine
             }
             catch (Exception ex)
             {
-                m_objLogFile.Error(DateTime.Now.ToString() + " | " + Convert.ToString(MethodInfo.GetCurrentMethod().Name) + " | 121 " + ex.StackTrace + System.Environment.NewLine + ex.Message);
+                m_objLogFile.Error(DateTime.Now.ToString() + " | " + MethodInfo.GetCurrentMethod().Name + " | 121 " + ex.StackTrace + System.Environment.NewLine + ex.Message);
             }
             return false;
         }
@@ -308,7 +308,7 @@ namespace PrinoVex.Archiving.Engine
             }
             catch (Exception ex)
             {
-                m_objLogFile.Error(DateTime.Now.ToString() + " | " + Convert.ToString(MethodInfo.GetCurrentMethod().Name) + " | 122 " + ex.StackTrace + System.Environment.NewLine + ex.Message);
+                m_objLogFile.Error(DateTime.Now.ToString() + " | " + MethodInfo.GetCurrentMethod().Name + " | 122 " + ex.StackTrace + System.Environment.NewLine + ex.Message);
                 throw ex;
             }
         }
@@ -325,7 +325,7 @@ namespace PrinoVex.Archiving.Engine
             }
             catch (Exception ex)
             {
-                m_objLogFile.Error(DateTime.Now.ToString() + " | " + Convert.ToString(MethodInfo.GetCurrentMethod().Name) + " | 123 " + ex.StackTrace + System.Environment.NewLine + ex.Message);
+                m_objLogFile.Error(DateTime.Now.ToString() + " | " + MethodInfo.GetCurrentMethod().Name + " | 123 " + ex.StackTrace + System.Environment.NewLine + ex.Message);
                 throw ex;
             }
         }
@@ -344,7 +344,7 @@ namespace PrinoVex.Archiving.Engine
             }
             catch (Exception ex)
             {
-                m_objLogFile.Error(DateTime.Now.ToString() + " | " + Convert.ToString(MethodInfo.GetCurrentMethod().Name) + " | 124 " + ex.StackTrace + System.Environment.NewLine + ex.Message + System.Environment.NewLine + query);
+                m_objLogFile.Error(DateTime.Now.ToString() + " | " + MethodInfo.GetCurrentMethod().Name + " | 124 " + ex.StackTrace + System.Environment.NewLine + ex.Message + System.Environment.NewLine + query);
             }
             return false;
         }
@@ -399,7 +399,7 @@ namespace PrinoVex.Archiving.Engine
             }
             catch (Exception ex)
             {
-                m_objLogFile.Error(DateTime.Now.ToString() + " | " + Convert.ToString(MethodInfo.GetCurrentMethod().Name) + " |125 " + ex.StackTrace + System.Environment.NewLine + ex.Message + System.Environment.NewLine + query);
+                m_objLogFile.Error(DateTime.Now.ToString() + " | " + MethodInfo.GetCurrentMethod().Name + " |125 " + ex.StackTrace + System.Environment.NewLine + ex.Message + System.Environment.NewLine + query);
             }
             return false;
         }
@@ -448,7 +448,7 @@ namespace PrinoVex.Archiving.Engine
             }
             catch (Exception ex)
             {
-                m_objLogFile.Error(DateTime.Now.ToString() + " | " + Convert.ToString(MethodInfo.GetCurrentMethod().Name) + " | 126 " + ex.StackTrace + System.Environment.NewLine + ex.Message);
+                m_objLogFile.Error(DateTime.Now.ToString() + " | " + MethodInfo.GetCurrentMethod().Name + " | 126 " + ex.StackTrace + System.Environment.NewLine + ex.Message);
             }
             return null;
         }
@@ -469,7 +469,7 @@ namespace PrinoVex.Archiving.Engine
             }
             catch (Exception ex)
             {
-                m_objLogFile.Error(DateTime.Now.ToString() + " | " + Convert.ToString(MethodInfo.GetCurrentMethod().Name) + " | 127 " + ex.StackTrace + System.Environment.NewLine + ex.Message);
+                m_objLogFile.Error(DateTime.Now.ToString() + " | " + MethodInfo.GetCurrentMethod().Name + " | 127 " + ex.StackTrace + System.Environment.NewLine + ex.Message);
             }
             return false;
         }
@@ -488,7 +488,7 @@ namespace PrinoVex.Archiving.Engine
             }
             catch (Exception ex)
             {
-                m_objLogFile.Error(DateTime.Now.ToString() + " | " + Convert.ToString(MethodInfo.GetCurrentMethod().Name) + " | 128 " + ex.StackTrace + System.Environment.NewLine + ex.Message);
+                m_objLogFile.Error(DateTime.Now.ToString() + " | " + MethodInfo.GetCurrentMethod().Name + " | 128 " + ex.StackTrace + System.Environment.NewLine + ex.Message);
             }
             return false;
         }
@@ -517,7 +517,7 @@ namespace PrinoVex.Archiving.Engine
                     }
                     catch (Exception ex)
                     {
-                        m_objLogFile.Error(DateTime.Now.ToString() + " | " + Convert.ToString(MethodInfo.GetCurrentMethod().Name) + " | 129 " + ex.StackTrace + System.Environment.NewLine + ex.Message);
+                        m_objLogFile.Error(DateTime.Now.ToString() + " | " + MethodInfo.GetCurrentMethod().Name + " | 129 " + ex.StackTrace + System.Environment.NewLine + ex.Message);
                     }
                 }
 
@@ -529,7 +529,7 @@ namespace PrinoVex.Archiving.Engine
             }
             catch (Exception ex)
             {
-                m_objLogFile.Error(DateTime.Now.ToString() + " | " + Convert.ToString(MethodInfo.GetCurrentMethod().Name) + " | 130 " + ex.StackTrace + System.Environment.NewLine + ex.Message);
+                m_objLogFile.Error(DateTime.Now.ToString() + " | " + MethodInfo.GetCurrentMethod().Name + " | 130 " + ex.StackTrace + System.Environment.NewLine + ex.Message);
             }
             return query;
         }
@@ -585,7 +585,7 @@ namespace PrinoVex.Archiving.Engine
             }
             catch (Exception ex)
             {
-                m_objLogFile.Error(DateTime.Now.ToString() + " | " + Convert.ToString(MethodInfo.GetCurrentMethod().Name) + " | 131 " + ex.StackTrace + System.Environment.NewLine + ex.Message);
+                m_objLogFile.Error(DateTime.Now.ToString() + " | " + MethodInfo.GetCurrentMethod().Name + " | 131 " + ex.StackTrace + System.Environment.NewLine + ex.Message);
             }
 
             return vEncodedValue;
@@ -663,7 +663,7 @@ namespace PrinoVex.Archiving.Engine
             }
             catch (Exception ex)
             {
-                m_objLogFile.Error(DateTime.Now.ToString() + " | " + Convert.ToString(MethodInfo.GetCurrentMethod().Name) + " | 132 " + ex.StackTrace + System.Environment.NewLine + ex.Message);
+                m_objLogFile.Error(DateTime.Now.ToString() + " | " + MethodInfo.GetCurrentMethod().Name + " | 132 " + ex.StackTrace + System.Environment.NewLine + ex.Message);
             }
             finally
             {
@@ -780,7 +780,7 @@ namespace PrinoVex.Archiving.Engine
                 }
                 catch (Exception ex)
                 {
-                    m_objLogFile.Error(DateTime.Now.ToString() + " | " + Convert.ToString(MethodInfo.GetCurrentMethod().Name) + " | 133 " + ex.StackTrace + System.Environment.NewLine + ex.Message);
+                    m_objLogFile.Error(DateTime.Now.ToString() + " | " + MethodInfo.GetCurrentMethod().Name + " | 133 " + ex.StackTrace + System.Environment.NewLine + ex.Message);
                 }
             }
             return filter;
@@ -805,7 +805,7 @@ namespace PrinoVex.Archiving.Engine
             }
             catch (Exception ex)
             {
-                m_objLogFile.Error(DateTime.Now.ToString() + " | " + Convert.ToString(MethodInfo.GetCurrentMethod().Name) + " | 134 " + ex.StackTrace + System.Environment.NewLine + ex.Message);
+                m_objLogFile.Error(DateTime.Now.ToString() + " | " + MethodInfo.GetCurrentMethod().Name + " | 134 " + ex.StackTrace + System.Environment.NewLine + ex.Message);
             }
             return false;
         }
@@ -1027,7 +1027,7 @@ namespace PrinoVex.Archiving.Engine
             }
             catch (Exception ex)
             {
-                m_objLogFile.Error(DateTime.Now.ToString() + " | " + Convert.ToString(MethodInfo.GetCurrentMethod().Name) + " | 135 " + ex.StackTrace + System.Environment.NewLine + ex.Message);
+                m_objLogFile.Error(DateTime.Now.ToString() + " | " + MethodInfo.GetCurrentMethod().Name + " | 135 " + ex.StackTrace + System.Environment.NewLine + ex.Message);
             }
             return null;
         }
@@ -1063,7 +1063,7 @@ namespace PrinoVex.Archiving.Engine
 
             catch (Exception ex)
             {
-                m_objLogFile.Error(DateTime.Now.ToString() + " | " + Convert.ToString(MethodInfo.GetCurrentMethod().Name) + " | 136 " + ex.StackTrace + System.Environment.NewLine + ex.Message);
+                m_objLogFile.Error(DateTime.Now.ToString() + " | " + MethodInfo.GetCurrentMethod().Name + " | 136 " + ex.StackTrace + System.Environment.NewLine + ex.Message);
             }
             finally
             {
@@ -1192,7 +1192,7 @@ namespace PrinoVex.Archiving.Engine
             }
             catch (Exception ex)
             {
-                m_objLogFile.Error(DateTime.Now.ToString() + " | " + Convert.ToString(MethodInfo.GetCurrentMethod().Name) + " | 137 " + ex.StackTrace + System.Environment.NewLine + ex.Message);
+                m_objLogFile.Error(DateTime.Now.ToString() + " | " + MethodInfo.GetCurrentMethod().Name + " | 137 " + ex.StackTrace + System.Environment.NewLine + ex.Message);
             }
             return null;
         }
@@ -1211,7 +1211,7 @@ namespace PrinoVex.Archiving.Engine
             }
             catch (Exception ex)
             {
-                m_objLogFile.Error(DateTime.Now.ToString() + " | " + Convert.ToString(MethodInfo.GetCurrentMethod().Name) + " | 138 " + ex.StackTrace + System.Environment.NewLine + ex.Message);
+                m_objLogFile.Error(DateTime.Now.ToString() + " | " + MethodInfo.GetCurrentMethod().Name + " | 138 " + ex.StackTrace + System.Environment.NewLine + ex.Message);
             }
         }
 
@@ -1227,7 +1227,7 @@ namespace PrinoVex.Archiving.Engine
             }
             catch (Exception ex)
             {
-                m_objLogFile.Error(DateTime.Now.ToString() + " | " + Convert.ToString(MethodInfo.GetCurrentMethod().Name) + " | 139 " + ex.StackTrace + System.Environment.NewLine + ex.Message);
+                m_objLogFile.Error(DateTime.Now.ToString() + " | " + MethodInfo.GetCurrentMethod().Name + " | 139 " + ex.StackTrace + System.Environment.NewLine + ex.Message);
             }
         }
 
@@ -1243,18 +1243,18 @@ namespace PrinoVex.Archiving.Engine
                 Connection = getConnection();
                 Connection.Open();
 
-                query = "create table temp.notused(a primary key, b UNIQUE(a,b))"; ;
-                Command1 = getCommand(Convert.ToString(query), Connection);
+                query = "create table temp.notused(a primary key, b UNIQUE(a,b))";
+                Command1 = getCommand(query, Connection);
                 Command1.ExecuteNonQuery();
 
-                query = "analyze temp"; ;
-                Command2 = getCommand(Convert.ToString(query), Connection);
+                query = "analyze temp";
+                Command2 = getCommand(query, Connection);
                 Command2.ExecuteNonQuery();
 
             }
             catch (Exception ex)
             {
-                m_objLogFile.Error(DateTime.Now.ToString() + " | " + Convert.ToString(MethodInfo.GetCurrentMethod().Name) + " | 140 " + ex.StackTrace + System.Environment.NewLine + ex.Message);
+                m_objLogFile.Error(DateTime.Now.ToString() + " | " + MethodInfo.GetCurrentMethod().Name + " | 140 " + ex.StackTrace + System.Environment.NewLine + ex.Message);
             }
             finally
             {

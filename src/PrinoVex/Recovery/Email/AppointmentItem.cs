@@ -1468,7 +1468,7 @@ namespace PrinoVex.Recovery.Email
                             // A byte array is stored as unbroken hex. For example, bytes 0x0A,
                             // 0x1B become "0A1B". A value that is not a byte array throws on the
                             // cast and RecurrenceState stays null.
-                            case "PR_OOF_REPLIES_W/-2203-": RecurrenceState = (p_objDataRow[objCol] != (object)null) ? BitConverter.ToString((byte[])p_objDataRow[objCol]).Replace("-", "") : ""; break;
+                            case "PR_OOF_REPLIES_W/-2203-": RecurrenceState = (p_objDataRow[objCol] != null) ? BitConverter.ToString((byte[])p_objDataRow[objCol]).Replace("-", "") : ""; break;
                             case "PR_REMINDER_DELTA/-4092-": m_ReminderMinutesBeforeStart = int.Parse(p_objDataRow[objCol].ToString()); break;
                             case "PR_REMINDER_SET/-4094-": m_ReminderSet = (p_objDataRow[objCol].ToString() == "1") ? true : false; break;
                             case "PR_REMINDER_TIME/-4091-":
@@ -1495,7 +1495,7 @@ namespace PrinoVex.Recovery.Email
                             case "PR_SENDER_ADDRTYPE_W/-3589-": m_SenderEmailType = p_objDataRow[objCol].ToString(); break;
                             // This uses the same hex conversion as above. A non-byte-array value
                             // leaves SenderEntryID null.
-                            case "PR_SCH_FLD_ENTRYID_F/-2257-": m_SenderEntryID = (p_objDataRow[objCol] != (object)null) ? BitConverter.ToString((byte[])p_objDataRow[objCol]).Replace("-", "") : ""; break;
+                            case "PR_SCH_FLD_ENTRYID_F/-2257-": m_SenderEntryID = (p_objDataRow[objCol] != null) ? BitConverter.ToString((byte[])p_objDataRow[objCol]).Replace("-", "") : ""; break;
                             case "PR_SENDER_ADDRTYPE_W_F/-2845-": m_SenderName = p_objDataRow[objCol].ToString(); break;
                             // This column is matched but not stored, so Sensitivity always keeps
                             // its default of 0 from initialize.
@@ -1510,7 +1510,7 @@ namespace PrinoVex.Recovery.Email
                             case "PR_SENT_REPRESENTING_ADDRTYPE_W_F/-2898-": m_SentOnBehalfOfEmailType = p_objDataRow[objCol].ToString(); break;
                             // This uses the same hex conversion as above. A non-byte-array value
                             // leaves SentOnBehalfOfEntryID null.
-                            case "PR_SCHEDULE_INFO_DONT_ALLOW_RECUR_MTGS/-2192-": m_SentOnBehalfOfEntryID = (p_objDataRow[objCol] != (object)null) ? BitConverter.ToString((byte[])p_objDataRow[objCol]).Replace("-", "") : ""; break;
+                            case "PR_SCHEDULE_INFO_DONT_ALLOW_RECUR_MTGS/-2192-": m_SentOnBehalfOfEntryID = (p_objDataRow[objCol] != null) ? BitConverter.ToString((byte[])p_objDataRow[objCol]).Replace("-", "") : ""; break;
                             case "PR_SENT_REPRESENTING_NAME/-3583-": m_SentOnBehalfOfName = p_objDataRow[objCol].ToString(); break;
                             case "PR_MESSAGE_SIZE/-4092-": m_Size = int.Parse(p_objDataRow[objCol].ToString()); break;
                             case "PR_START/-4094-": m_Start = DateTime.Parse(p_objDataRow[objCol].ToString()); break;
