@@ -78,7 +78,7 @@ namespace Outlook_Reporter
             // an overlapping export or change the folder mid-run.
             this.btnDest.Enabled = false;
             this.btnExport.Enabled = false;
-            string m_strPath=null;           
+            string strPath=null;           
             bool blnall = false;
             PrinoVex.Gadgets.CSVReport CSVReport1 = new CSVReport();            
             // m_strDestPath is set only by btnDest_Click, so an export before any folder is picked
@@ -108,53 +108,53 @@ namespace Outlook_Reporter
                                     // extension, joined as plain strings. DateTime.Now is read
                                     // again for each file, so stamps can differ between files
                                     // written in one click.
-                                    m_strPath = m_strDestPath + Constants.Database.Table_SenderReport + System.DateTime.Now.ToString(Constants.Database.date_format) + Constants.Database.ExtCsv;
-                                    CSVReport1.CreateCSVfile(TabControl.f_objSenderDtTble, m_strPath,true);
+                                    strPath = m_strDestPath + Constants.Database.Table_SenderReport + System.DateTime.Now.ToString(Constants.Database.date_format) + Constants.Database.ExtCsv;
+                                    CSVReport1.CreateCSVfile(TabControl.f_objSenderDtTble, strPath,true);
                                     m_blnStatusFlag = true;
                                 }
                                 catch (Exception ex)
                                 {
                                     ExceptionLogger.LogError("btnExport_Click Inner", ex.Message, ex);
                                 }
-                                m_strPath = null;
+                                strPath = null;
                                 try
                                 {
-                                    m_strPath = m_strDestPath + Constants.Database.Table_ReceiverReport + System.DateTime.Now.ToString(Constants.Database.date_format) + Constants.Database.ExtCsv;
-                                    CSVReport1.CreateCSVfile(TabControl.f_objRecipentDtTble, m_strPath,true);
+                                    strPath = m_strDestPath + Constants.Database.Table_ReceiverReport + System.DateTime.Now.ToString(Constants.Database.date_format) + Constants.Database.ExtCsv;
+                                    CSVReport1.CreateCSVfile(TabControl.f_objRecipentDtTble, strPath,true);
                                     m_blnStatusFlag = true;
                                 }
                                 catch (Exception ex)
                                 {
                                     ExceptionLogger.LogError("btnExport_Click Inner", ex.Message, ex);
                                 }
-                                m_strPath = null;
+                                strPath = null;
                                 try
                                 {
-                                    m_strPath = m_strDestPath + Constants.Database.Table_AttachmentReport + System.DateTime.Now.ToString(Constants.Database.date_format) + Constants.Database.ExtCsv;
-                                    CSVReport1.CreateCSVfile(TabControl.f_objDataTbleAttachType, m_strPath, true);
+                                    strPath = m_strDestPath + Constants.Database.Table_AttachmentReport + System.DateTime.Now.ToString(Constants.Database.date_format) + Constants.Database.ExtCsv;
+                                    CSVReport1.CreateCSVfile(TabControl.f_objDataTbleAttachType, strPath, true);
                                     m_blnStatusFlag = true;
                                 }
                                 catch (Exception ex)
                                 {
                                     ExceptionLogger.LogError("btnExport_Click Inner", ex.Message, ex);
                                 }
-                                m_strPath = null;
+                                strPath = null;
                                 try
                                 {
-                                    m_strPath = m_strDestPath + DefinedConstants.YEAR_WISE_DATASET + System.DateTime.Now.ToString(Constants.Database.date_format) + Constants.Database.ExtCsv;
-                                    CSVReport1.CreateCSVfile(TabControl.f_dbTableYear, m_strPath, true);
+                                    strPath = m_strDestPath + DefinedConstants.YEAR_WISE_DATASET + System.DateTime.Now.ToString(Constants.Database.date_format) + Constants.Database.ExtCsv;
+                                    CSVReport1.CreateCSVfile(TabControl.f_dbTableYear, strPath, true);
                                     m_blnStatusFlag = true;
                                 }
                                 catch (Exception ex)
                                 {
                                     ExceptionLogger.LogError("btnExport_Click Inner", ex.Message, ex);
                                 }
-                                m_strPath = null;
+                                strPath = null;
                                 try
                                 {
                                     //Writing Folder wise datatable to csv file
-                                    m_strPath = m_strDestPath + DefinedConstants.FOLDER_WISE_DATASET + System.DateTime.Now.ToString(Constants.Database.date_format) + Constants.Database.ExtCsv;
-                                    CSVReport1.CreateCSVfile(TabControl.f_dbTableFolderWise, m_strPath, true);
+                                    strPath = m_strDestPath + DefinedConstants.FOLDER_WISE_DATASET + System.DateTime.Now.ToString(Constants.Database.date_format) + Constants.Database.ExtCsv;
+                                    CSVReport1.CreateCSVfile(TabControl.f_dbTableFolderWise, strPath, true);
                                     m_blnStatusFlag = true;
                                 }
                                 catch (Exception ex)
@@ -174,32 +174,32 @@ namespace Outlook_Reporter
                         {
                             if (ChkBoxAttachment.Checked && TabControl.f_objDataTbleAttachType != null)
                             {
-                                m_strPath = m_strDestPath + Constants.Database.Table_AttachmentReport + System.DateTime.Now.ToString(Constants.Database.date_format) + Constants.Database.ExtCsv;
-                                CSVReport1.CreateCSVfile(TabControl.f_objDataTbleAttachType, m_strPath,true);
+                                strPath = m_strDestPath + Constants.Database.Table_AttachmentReport + System.DateTime.Now.ToString(Constants.Database.date_format) + Constants.Database.ExtCsv;
+                                CSVReport1.CreateCSVfile(TabControl.f_objDataTbleAttachType, strPath,true);
                                 m_blnStatusFlag = true;
                             }
                             if (chkBoxTopSender.Checked &&  TabControl.f_objSenderDtTble != null)
                             {
-                                m_strPath = m_strDestPath + Constants.Database.Table_SenderReport + System.DateTime.Now.ToString(Constants.Database.date_format) + Constants.Database.ExtCsv;
-                                CSVReport1.CreateCSVfile(TabControl.f_objSenderDtTble, m_strPath,true );
+                                strPath = m_strDestPath + Constants.Database.Table_SenderReport + System.DateTime.Now.ToString(Constants.Database.date_format) + Constants.Database.ExtCsv;
+                                CSVReport1.CreateCSVfile(TabControl.f_objSenderDtTble, strPath,true );
                                 m_blnStatusFlag = true;
                             }
                             if (chBoxRecipient.Checked && TabControl.f_objRecipentDtTble != null)
                             {
-                                m_strPath = m_strDestPath + Constants.Database.Table_ReceiverReport + System.DateTime.Now.ToString(Constants.Database.date_format) + Constants.Database.ExtCsv;
-                                CSVReport1.CreateCSVfile(TabControl.f_objRecipentDtTble, m_strPath, true);
+                                strPath = m_strDestPath + Constants.Database.Table_ReceiverReport + System.DateTime.Now.ToString(Constants.Database.date_format) + Constants.Database.ExtCsv;
+                                CSVReport1.CreateCSVfile(TabControl.f_objRecipentDtTble, strPath, true);
                                 m_blnStatusFlag = true;
                             }
                             if (chBoxYearWise.Checked && TabControl.f_dbTableYear != null)
                             {
-                                m_strPath = m_strDestPath + DefinedConstants.YEAR_WISE_DATASET + System.DateTime.Now.ToString(Constants.Database.date_format) + Constants.Database.ExtCsv;
-                                CSVReport1.CreateCSVfile(TabControl.f_dbTableYear, m_strPath,true);
+                                strPath = m_strDestPath + DefinedConstants.YEAR_WISE_DATASET + System.DateTime.Now.ToString(Constants.Database.date_format) + Constants.Database.ExtCsv;
+                                CSVReport1.CreateCSVfile(TabControl.f_dbTableYear, strPath,true);
                                 m_blnStatusFlag = true;
                             }
                             if (chboxFolderWise.Checked && TabControl.f_dbTableFolderWise != null)
                             {
-                                m_strPath = m_strDestPath + DefinedConstants.FOLDER_WISE_DATASET + System.DateTime.Now.ToString(Constants.Database.date_format) + Constants.Database.ExtCsv;
-                                CSVReport1.CreateCSVfile(TabControl.f_dbTableFolderWise, m_strPath, true);
+                                strPath = m_strDestPath + DefinedConstants.FOLDER_WISE_DATASET + System.DateTime.Now.ToString(Constants.Database.date_format) + Constants.Database.ExtCsv;
+                                CSVReport1.CreateCSVfile(TabControl.f_dbTableFolderWise, strPath, true);
                                 m_blnStatusFlag = true;
                             }
                         }
